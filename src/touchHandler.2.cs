@@ -734,6 +734,7 @@ public partial class touchHandler : MonoBehaviour
 		jackpotScript = Jackpot.GetComponent<JackpotScript>();
 		namesScript = namez.GetComponent<names>();
 		cScr = coinflipScript.GetComponent<CoinflipScript>();
+		StartLegacyInit();
 		spinning = false;
 		currentCase = -1;
 		refreshInventory();

@@ -7,9 +7,9 @@ using UnityEngine;
 public partial class touchHandler : MonoBehaviour
 {
 	/// <summary>
-	/// Update is called once per frame
+	/// inputz is called once per frame from Update
 	/// </summary>
-	void Update()
+	void inputz()
     {
        
 

@@ -131,7 +131,7 @@ public partial class touchHandler : MonoBehaviour {
 	public int ShopSkinPage;
 	/* ~Shop */
 	public Tween changeColorTween;
-	void Start ()
+	void StartLegacyInit ()
 	{
         cScr = coinflipScript.GetComponent<CoinflipScript>();
 		
@@ -140,8 +140,6 @@ public partial class touchHandler : MonoBehaviour {
 		jackpotScript = Jackpot.GetComponent<JackpotScript>();
 		itemz = itemdata.GetComponent<itemsDatabase2>();
 		pricez = pricedata.GetComponent<prices>();
-
-		it_Update();
 
         selectedItem = 0;
 
@@ -808,11 +806,13 @@ public partial class touchHandler : MonoBehaviour {
 
 	void RoundButtonAction()
 	{
+		rotateVector = true;
 	}
 	
 
 	void RoundButtonActionUp()
 	{
+		rotateVector = false;
 	}
 
 	int rotateDegree = 0;

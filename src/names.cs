@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class names : MonoBehaviour {
+	public float fMinValue, fOldMinValue;
+}
