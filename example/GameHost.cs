@@ -19,10 +19,10 @@ public class GameHost
 		{ "pricedata", new[] { typeof(prices) } }, { "namez", new[] { typeof(names) } },
 		{ "Jackpot", new[] { typeof(JackpotScript) } }, { "coinflipScript", new[] { typeof(CoinflipScript) } },
 		{ "adsHandler", new[] { typeof(AdmobAdManager) } }, { "fade", new[] { typeof(CaseScreenFade) } },
-		{ "winScreen", new[] { typeof(winScript) } }, { "InventoryTiles", new[] { typeof(inventoryTiles) } },
+		{ "winScreen", new[] { typeof(winScript) } }, { "cWinScreen", new[] { typeof(winScript) } }, { "InventoryTiles", new[] { typeof(inventoryTiles) } },
 		{ "ShopSkinBalanceGem", new[] { typeof(BalanceGem) } },
-		{ "startButtonGray", new[] { typeof(ButtonFader) } }, { "cButtonLeftGray", new[] { typeof(ButtonFader) } },
-		{ "cButtonRightGray", new[] { typeof(ButtonFader) } }, { "JackpotButtonRightGray", new[] { typeof(ButtonFader) } },
+		{ "startButtonGray", new[] { typeof(ButtonFader) } }, { "cButtonLeftGray", new[] { typeof(ButtonFader) } }, { "ContractMiddleGray", new[] { typeof(ButtonFader) } },
+		{ "cButtonRightGray", new[] { typeof(ButtonFader) } }, { "JackpotStartButtonGray", new[] { typeof(ButtonFader) } }, { "JackpotButtonRightGray", new[] { typeof(ButtonFader) } },
 	};
 	static readonly string[] TileChildren = { "itemName", "itemNameShadow", "itemSkin", "itemSkinShadow", "itemPic",
 		"itemRarity", "itemRarityTint", "itemQuality", "itemPrice", "itemPriceShadow", "itemHighlight", "itemCheckmark" };
@@ -32,7 +32,8 @@ public class GameHost
 		{ "ContractInventory", (10, "con2Tile") }, { "CoinflipTiles", (15, "coinTile") }, { "CoinflipContractTiles", (10, "coin2Tile") },
 		{ "co_Tiles", (10, null) }, { "CoinflipDetailsTiles", (10, null) }, { "AvatarTiles", (15, "avtrTile") },
 		{ "CollectionTiles", (10, null) }, { "CollectionCheckTiles", (20, null) }, { "UpgrInventoryTiles", (15, "upgrTile") },
-		{ "ShopSkinTiles", (12, "shopTile") },
+		{ "ShopSkinTiles", (12, "shopTile") }, { "JackpotTiles", (12, "jackTile") }, { "JackpotContractTiles", (10, "jack2Tile") },
+		{ "JackpotListTiles", (16, null) },
 	};
 	// Objects that carry the item children themselves, and panels with named children.
 	static readonly string[] Parts = { "caseicon", "keyicon", "UpgrLeftItemIcon", "UpgrRightItemIcon" };
@@ -51,9 +52,20 @@ public class GameHost
 		("CoinflipMainStarted", "CoinflipMainResult CoinflipMainConfirmButton"),
 		("CoinflipMainDetails", "CoinflipDetailsTiles CoinflipMainDetailsButton"),
 		("ContractMenu", "menu0 menu1 menu2 menu3 menu4 menu5 menu6 menu7 menu8"),
-		("CollectionPage", "CollectionTiles"), ("CollectionCheck", "CollectionCheckTiles"));
+		("JackpotSelect", "JackpotTiles JackpotContractTiles JackpotInvInfoText JackpotFadeLeft JackpotFadeRight JackpotButtonLeft JackpotButtonRight"),
+		("JackpotBox", "JackpotListTiles JackpotBackgroundCollider"), ("JackpotEnded", "JackpotConfirmButton JackpotResultText"),
+		("JackpotButtonPanel", "JackpotAddButton JackpotDiffButton JackpotDiffText JackpotStartButton"),
+		("CollectionPage", "CollectionTiles"), ("CollectionCheck", "CollectionCheckTiles"), ("cWinScreen", "ContractMiddle cwinFooter cwinFooterShadow cwinWorn cwinWornShadow"),
+		("BuyConfirm", "BuyConfirmYes BuyConfirmNo BuyConfirmText"), ("RankupPopup", "RankUpConfirm RankupText"));
+	// Fields (object.field) that the scene points at an object of another name: the contract result's win screen, the rank-up popup.
+	static readonly Dictionary<string, string> Same = new Dictionary<string, string> {
+		{ "swipeScript.RankUpPage", "RankupPopup" }, { "cWinScreen.startButtonGray", "ContractMiddleGray" }, { "cWinScreen.winHeader", "cwinHeader" },
+		{ "cWinScreen.winPic", "cwinPic" }, { "cWinScreen.winFooter", "cwinFooter" }, { "cWinScreen.bigSeal", "cbigSeal" },
+		{ "cWinScreen.smallSeal", "csmallSeal" }, { "cWinScreen.winWorn", "cwinWorn" }, { "cWinScreen.white", "cwhite" },
+	};
 	// Objects that the scene holds hidden at the start.
-	static readonly string[] Hidden = { "winScreen", "fade", "CollectionCheck" };
+	static readonly string[] Hidden = { "winScreen", "cWinScreen", "BuyConfirm", "RankupPopup", "fade", "CollectionCheck", "JackpotSelect", "JackpotEnded", "JackpotStarting",
+		"co_Confirm", "co_CSelect", "CoinflipMain" };
 
 	static Dictionary<string, string> Within(params (string parent, string children)[] list) =>
 		list.SelectMany(p => p.children.Split(' ').Select(c => (c, p.parent))).ToDictionary(x => x.c, x => x.parent);
@@ -95,7 +107,7 @@ public class GameHost
 						if (arr.GetValue(i) == null || arr.GetValue(i).Equals(null))
 							arr.SetValue(Resolve(f.Name + "[" + i + "]", f.FieldType.GetElementType()), i);
 				} else if (IsSceneType(f.FieldType) && (f.GetValue(script) == null || f.GetValue(script).Equals(null))) {
-					f.SetValue(script, Resolve(f.Name, f.FieldType));
+					f.SetValue(script, Resolve(Same.TryGetValue(script.name + "." + f.Name, out string same) ? same : f.Name, f.FieldType));
 				}
 			}
 		}
@@ -122,7 +134,7 @@ public class GameHost
 		bool named = parent == null;
 		if (named && name.EndsWith("Gray") && !Named.ContainsKey(name.Substring(0, name.Length - 4)))
 			Make(name.Substring(0, name.Length - 4), null);
-		if (named && Parents.TryGetValue(name, out string p))
+		if (named && (Parents.TryGetValue(name, out string p) || name.EndsWith("Gray") && Parents.TryGetValue(name.Substring(0, name.Length - 4), out p)))
 			parent = (Named.TryGetValue(p, out GameObject pg) ? pg : Make(p, null)).transform;
 		var go = new GameObject(name);
 		if (parent != null) go.transform.SetParent(parent, false);
@@ -145,10 +157,10 @@ public class GameHost
 			foreach (string child in TileChildren) Make(child, go.transform);
 		if (Panels.TryGetValue(name, out string[] children))
 			foreach (string child in children) Make(child, go.transform);
-		if (name == "dropStrip")
+		if (name == "dropStrip" || name == "JackpotDropStrip") // the jackpot strip lies on its own screen, off spinFinish's ray
 			for (int i = 0; i < 27; i++) {
 				GameObject tile = Tile(i.ToString(), go.transform);
-				tile.transform.localPosition = new Vector3(i * 1.742469213f, 3, 0);
+				tile.transform.localPosition = new Vector3(i * 1.742469213f, name == "dropStrip" ? 3 : -17, 0);
 				var box = tile.GetComponent<BoxCollider2D>();
 				box.offset = Vector2.zero;
 				box.size = new Vector2(1.742469213f, 1);
@@ -166,7 +178,7 @@ public class GameHost
 
 	GameObject Find(string path)
 	{
-		string[] parts = path.Split('/');
+		string[] parts = EngineHost.Objects.Any(o => o.name == path) ? new[] { path } : path.Split('/');
 		IEnumerable<GameObject> found = EngineHost.Objects.Where(o => o.name == parts[parts.Length - 1] && o.activeInHierarchy);
 		if (parts.Length > 1)
 			found = found.Where(o => o.transform.parent != null && o.transform.parent.name == parts[parts.Length - 2]);
@@ -185,7 +197,7 @@ public class GameHost
 	public void Tap(string path)
 	{
 		GameObject target = Find(path);
-		if (target == null && !path.Contains("/") && !EngineHost.Objects.Any(o => o.name == path))
+		if (target == null && !EngineHost.Objects.Any(o => o.name == path || path.StartsWith(o.name + "/")))
 			target = Make(path, null);
 		if (target == null) { output.WriteLine(path + " is not on screen"); Frame(); return; }
 		var box = target.GetComponent<BoxCollider2D>();

@@ -16,7 +16,6 @@ public class CoinflipScript : MonoBehaviour
 	public List<saveInfo> c_CurrentPlayer = new List<saveInfo>();
 	public List<saveInfo> coinflipList = new List<saveInfo>();
 	public List<CoinflipWeapon> c_CurrentOpponentWeps = new List<CoinflipWeapon>();
-	public CoinflipOffer c_CurrentOpponent;
 	public int currentOffer, CoinflipcurrentPage;
 	// CoinflipPlayerSide: false = CT, true = T.
 	public bool CoinflipJoining, CoinflipPlayerSide;
@@ -76,36 +75,21 @@ public class CoinflipScript : MonoBehaviour
 			if (i < l.Count)
 			{
 				t.gameObject.name = i.ToString();
-				Weapon w = itemz.WeaponsDatabase[l[i].id];
-				int b = w.name.IndexOf("|");
+				touchScript.setItemIcon(t.gameObject, l[i].id);
 				foreach (Transform c in t)
 				{
-					switch (c.name)
+					TextMesh tm = c.GetComponent<TextMesh>();
+					if ((c.name == "itemName" || c.name == "itemNameShadow") && l[i].stattrak)
 					{
-						case "itemName":
-						case "itemNameShadow":
-							c.GetComponent<TextMesh>().text = (l[i].stattrak ? "StatTrak™ " : "") + w.name.Substring(0, b - 1);
-							break;
-						case "itemSkin":
-						case "itemSkinShadow":
-							c.GetComponent<TextMesh>().text = w.name.Substring(b + 2);
-							break;
-						case "itemPic":
-							c.GetComponent<SpriteRenderer>().sprite = touchScript.dictSprites[w.sprite];
-							break;
-						case "itemRarity":
-							if (w.quality >= 0 && w.quality <= 6)
-							{
-								c.GetComponent<SpriteRenderer>().color = touchScript.RarityColors[w.quality];
-							}
-							break;
-						case "itemQuality":
-							c.GetComponent<TextMesh>().text = wears[l[i].worn];
-							break;
-						case "itemPrice":
-						case "itemPriceShadow":
-							c.GetComponent<TextMesh>().text = Price(l[i]) > 0 ? Money(Price(l[i])) : string.Empty;
-							break;
+						tm.text = "StatTrak™ " + tm.text;
+					}
+					else if (c.name == "itemQuality")
+					{
+						tm.text = wears[l[i].worn];
+					}
+					else if (c.name == "itemPrice" || c.name == "itemPriceShadow")
+					{
+						tm.text = Money(Price(l[i]));
 					}
 				}
 			}
@@ -123,13 +107,10 @@ public class CoinflipScript : MonoBehaviour
 		Tiles(co_Tiles, l, 0);
 	}
 
+	// The selection is an overlay on the lobby (no screen of its own in touchHandler's camera list);
+	// touchHandler shows and hides co_CSelect and its tiles itself, so nothing else changes here.
 	public void activateCoinflip(bool on)
 	{
-		// The selection screen is at (0,-60); CoinflipButtonLeft / Right move the camera away again.
-		if (on)
-		{
-			Camera.main.transform.position = new Vector3(0, -60, -9);
-		}
 	}
 
 	/// <summary>
@@ -182,15 +163,17 @@ public class CoinflipScript : MonoBehaviour
 	/// </summary>
 	public void CoinflipMainSetup()
 	{
+		CoinflipOffer bot;
 		if (CoinflipJoining)
 		{
-			c_CurrentOpponent = touchScript.c_CflipPlayers[currentOffer];
+			// An own copy: c_CreateOffer clears the slot's list when the round starts.
+			bot = touchScript.c_CflipPlayers[currentOffer];
 			c_CurrentOpponentWeps = new List<CoinflipWeapon>(touchScript.c_CflipWeapons[currentOffer]);
 		}
 		else
 		{
 			c_CurrentOpponentWeps = c_MatchSkins(Value(c_CurrentPlayer));
-			c_CurrentOpponent = new CoinflipOffer(Random.Range(0, 1135), Random.Range(1, 87), c_CurrentOpponentWeps.Count);
+			bot = new CoinflipOffer(Random.Range(0, 1135), Random.Range(1, 87), c_CurrentOpponentWeps.Count);
 		}
 		CoinflipSidePicker.SetActive(false);
 		CoinflipMainGame.SetActive(true);
@@ -198,9 +181,9 @@ public class CoinflipScript : MonoBehaviour
 		CoinflipMainStarted.SetActive(false);
 		double mine = Value(c_CurrentPlayer), theirs = Value(Infos(c_CurrentOpponentWeps));
 		string me = sScript.p_nickname + "\n" + Money(mine) + " - " + (mine * 100 / (mine + theirs)).ToString("F") + "%";
-		string bot = BotName(c_CurrentOpponent) + "\n" + Money(theirs) + " - " + (theirs * 100 / (mine + theirs)).ToString("F") + "%";
-		CoinflipCTText.text = CoinflipPlayerSide ? bot : me;
-		CoinflipTText.text = CoinflipPlayerSide ? me : bot;
+		string them = BotName(bot) + "\n" + Money(theirs) + " - " + (theirs * 100 / (mine + theirs)).ToString("F") + "%";
+		CoinflipCTText.text = CoinflipPlayerSide ? them : me;
+		CoinflipTText.text = CoinflipPlayerSide ? me : them;
 		CoinflipShadowCTTween = Shadow(CoinflipShadowCT, CoinflipShadowCTTween);
 		CoinflipShadowTTween = Shadow(CoinflipShadowT, CoinflipShadowTTween);
 	}
@@ -262,19 +245,16 @@ public class CoinflipScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Takes a joined offer: its skins become the opponent's (an own copy, as c_CreateOffer clears
-	/// the slot's list) and the lobby slot gets a new bot. A created offer has no slot.
+	/// A joined offer is taken (CoinflipMainSetup copied its skins): the lobby slot gets a new bot.
+	/// A created offer has no slot.
 	/// </summary>
 	public void c_OfferChanger(int id)
 	{
-		if (!CoinflipJoining)
+		if (CoinflipJoining)
 		{
-			return;
+			touchScript.c_CreateOffer(id);
+			c_DrawLobby();
 		}
-		c_CurrentOpponent = touchScript.c_CflipPlayers[id];
-		c_CurrentOpponentWeps = new List<CoinflipWeapon>(touchScript.c_CflipWeapons[id]);
-		touchScript.c_CreateOffer(id);
-		c_DrawLobby();
 	}
 
 	/// <summary>

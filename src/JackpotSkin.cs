@@ -1,19 +1,10 @@
 /// <summary>
-/// One skin in the jackpot pot. Bot skins carry uniqueid -1; the player's keep their save uniqueid.
+/// One skin in the jackpot pot, the same thing as touchHandler's UpgraderSkin. Bot skins carry uniqueid -1;
+/// the player's keep their save uniqueid.
 /// </summary>
-public class JackpotSkin
+public class JackpotSkin : touchHandler.UpgraderSkin
 {
-	public int uniqueid;
-	public int id;
-	public int worn;
-	public double price;
-	public bool stattrak;
-	public JackpotSkin (int uniqueidz, int idz, int wornz, double pricez, bool stattrakz)
+	public JackpotSkin (int uniqueidz, int idz, int wornz, double pricez, bool stattrakz) : base(uniqueidz, idz, wornz, pricez, stattrakz)
 	{
-		uniqueid = uniqueidz;
-		id = idz;
-		worn = wornz;
-		price = pricez;
-		stattrak = stattrakz;
 	}
 }

@@ -75,7 +75,11 @@ public class swipeList : MonoBehaviour
 		bool wasShown = shown;
 		shown = CollectionTiles.activeInHierarchy;
 		if (!shown)
+		{
+			// A popup closed on another page leaves no touch to ignore here.
+			RankUpIgnoreNextTouch = false;
 			return;
+		}
 		if (lists == null)
 			ChangeList(CollectionType, -1, -1);
 		if (Input.touchCount == 0)

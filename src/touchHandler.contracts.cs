@@ -9,7 +9,9 @@ public partial class touchHandler {
 	void activateContract(bool on)
 	{
 		ContractActive = on;
+		// The tier menu and the contract's source list take turns; leaving hides the list, which the callers empty.
 		ContractMenu.SetActive(!on);
+		ContractTiles.SetActive(on);
 		if (on)
 		{
 			// The items stay the save's own entries, so the signing can find them by uniqueid.

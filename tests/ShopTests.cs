@@ -1,0 +1,98 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class ShopTests
+{
+	static int Tiles(Play p, string container) => Regex.Matches(p.Show(container), "/itemName:").Count;
+
+	[Fact]
+	public void CategoryLabelsSwitchTheShopAndBackReturnsToIt()
+	{
+		var p = new Play().Do("tap ShopButton", "tap KnivesLabel");
+		Assert.True(p.Active("KnivesShop"));
+		Assert.False(p.Active("WeaponShop"));
+		p.Do("tap SpecialLabel");
+		Assert.True(p.Active("SpecialShop"));
+		Assert.False(p.Active("KnivesShop"));
+		p.Do("tap shopspec1", "tap ShopBackButton");
+		Assert.True(p.Active("ShopMenu"));
+		Assert.False(p.Active("ShopSkin"));
+	}
+
+	[Fact]
+	public void ACollectionListsItsSkins()
+	{
+		var p = new Play().Do("tap ShopButton", "tap shopcase1");
+		Assert.Equal("Weapon Case 1", p.Text("ShopSkinCollectionText"));
+		Assert.Equal(5, Tiles(p, "ShopSkinTiles"));
+		Assert.Contains("ShopSkinTiles/6/itemName: Breaker 12", p.Show("ShopSkinTiles"));
+		p.Do("tap ShopBackButton", "tap KnivesLabel", "tap knifeshop8");
+		Assert.Equal("Karambit Knives", p.Text("ShopSkinCollectionText"));
+		Assert.Equal(2, Regex.Matches(p.Show("ShopSkinTiles"), "/itemName: ★ Karambit").Count);
+	}
+
+	[Fact]
+	public void BuyingAWearTakesItsGemsAndAddsTheSkin()
+	{
+		var p = new Play().Do("tap ShopButton", "tap shopcase1", "tap ShopSkinTiles/3");
+		Assert.Equal("Talon AR | Cobalt Storm", p.Text("ShopBuyPicName"));
+		Assert.Equal("1,000", p.Text("ShopBuySkinBalanceNumber"));
+		p.Do("tap quality0");
+		Assert.EndsWith("Talon AR | Cobalt Storm (FN)\nfor 50", p.Text("BuyConfirmText"));
+		p.Do("tap BuyConfirmNo");
+		Assert.False(p.Active("BuyConfirm"));
+		Assert.True(p.Active("ShopBuy"));
+		p.Do("tap quality0", "tap BuyConfirmYes");
+		Assert.Equal(950, p.Save.p_currentGem);
+		var s = p.Save.gameSave.Single();
+		Assert.Equal((3, 0, false), (s.id, s.worn, s.stattrak));
+		p.Do("tap shopcase1", "tap ShopSkinTiles/3");
+		Assert.True(p.Active("ShopBuyQualityCheckmark[0]"));
+		Assert.False(p.Active("ShopBuyQualityCheckmark[1]"));
+	}
+
+	[Fact]
+	public void AWearWithNoPriceOrAboveTheBalanceCannotBeBought()
+	{
+		var p = new Play().Do("tap ShopButton", "tap SpecialLabel", "tap shopspec1", "tap ShopSkinTiles/134");
+		Assert.False(p.Active("ShopBuyQualityList[5]"));   // no StatTrak price
+		Assert.True(p.Active("ShopBuyQualityList[0]"));
+		p.Do("tap quality5");
+		Assert.False(p.Active("BuyConfirm"));
+		p.Do("tap ShopBuyBackButton", "tap ShopBackButton", "tap KnivesLabel", "tap knifeshop8", "tap ShopSkinTiles/215", "tap quality4");
+		Assert.False(p.Active("BuyConfirm"));   // 1,220 gems
+		Assert.Equal(1000, p.Save.p_currentGem);
+		Assert.Empty(p.Save.gameSave);
+	}
+
+	[Fact]
+	public void TheCollectionShowsTheOwnedWearsOfACase()
+	{
+		var p = new Play().Do("tap ShopButton", "tap shopcase1", "tap ShopSkinTiles/3", "tap quality0", "tap BuyConfirmYes",
+			"tap ShopCasinoBack", "tap CollectionButton", "tap CollectionTiles/0");
+		Assert.True(p.Active("CollectionCheck"));
+		Assert.Contains("/itemName: Talon AR", p.Show("CollectionCheckTiles"));
+		Assert.Single(Regex.Matches(p.Show("CollectionCheckTiles"), "itemQuality: FN"));
+		p.Do("tap CollectionCheckBackButton");
+		Assert.False(p.Active("CollectionCheck"));
+		p.Do("tap CollectionKnivesLabel");
+		Assert.Contains("CollectionTiles/0/itemName: ★ Bayonet", p.Show("CollectionTiles"));
+		p.Do("tap CollectionItemButton");
+		Assert.Equal(1, p.Game.swipeScript.CollectionType);
+		p.Do("tap CollectionCasesLabel");
+		Assert.Contains("CollectionTiles/0/itemName: Breaker 12", p.Show("CollectionTiles"));
+	}
+
+	[Fact]
+	public void RankUpConfirmClosesTheRankUpPopup()
+	{
+		var p = new Play().Do("tap selectCaseCaseIcon", "wait 1", "tap case1", "wait 1");
+		for (int i = 0; i < 20 && !p.Active("RankupPopup"); i++)
+			p.Do("tap startButton", "wait 11", "tap startButton", "wait 1");
+		Assert.Equal("Silver 2", p.Text("RankupText"));
+		p.Do("tap RankUpConfirm");
+		Assert.False(p.Active("RankupPopup"));
+		Assert.False(p.Game.swipeScript.RankUpPageActive);
+	}
+}
