@@ -38,7 +38,7 @@ public class JackpotTests
 	[Fact]
 	public void AWonRoundGivesThePlayerTheWholePotAndConfirmResetsTheScreen()
 	{
-		var p = Select(4, 3, 2).Do("tap JackpotButtonRight");
+		var p = Select(5, 3, 2).Do("tap JackpotButtonRight");
 		Assert.Equal("2/50", p.Text("JackpotSkinsAmount"));
 		Assert.Equal("Chance: 100%", p.Text("JackpotChance"));
 		Assert.Equal("Total: $" + Jackpot(p).JackpotList.Sum(o => o.price).ToString("F"), p.Text("JackpotTotalPrice"));

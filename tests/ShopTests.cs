@@ -33,6 +33,18 @@ public class ShopTests
 	}
 
 	[Fact]
+	public void AListLongerThanAPageTurnsItsPages()
+	{
+		var p = new Play().Do("tap ShopButton", "tap shopcase25");
+		Assert.Equal(12, Tiles(p, "ShopSkinTiles"));
+		Assert.False(p.Active("ChangeShopPageLeft"));
+		p.Do("tap ChangeShopPageRight");
+		Assert.Equal(1, Tiles(p, "ShopSkinTiles"));
+		Assert.True(p.Active("ChangeShopPageLeft"));
+		Assert.False(p.Active("ChangeShopPageRight"));
+	}
+
+	[Fact]
 	public void BuyingAWearTakesItsGemsAndAddsTheSkin()
 	{
 		var p = new Play().Do("tap ShopButton", "tap shopcase1", "tap ShopSkinTiles/3");
