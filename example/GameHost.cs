@@ -40,7 +40,10 @@ public class GameHost
 	static readonly Dictionary<string, string[]> Panels = new Dictionary<string, string[]> {
 		{ "StatsMain", new[] { "Background", "TabsLine", "Option" } },
 		{ "GamblingMenu", new[] { "GamblingBackground", "RouletteMenu", "RouletteBalance", "SlotMenu" } },
+		{ "FilterQuality", Options(3) }, { "FilterQuality1", Options(8) }, { "FilterQuality2", Options(8) },
 	};
+	// The inventory filter dropdowns hold their options FilterQuality1 … n (the first two share the dropdowns' names).
+	static string[] Options(int n) => Enumerable.Range(1, n).Select(i => "FilterQuality" + i).ToArray();
 	// Where an object lies in the scene, when a panel that hides it matters to a job.
 	static readonly Dictionary<string, string> Parents = Within(
 		("co_Confirm", "co_Tiles CoinflipOfferJoinButton CoinflipOfferLeaveButton"),
@@ -56,7 +59,8 @@ public class GameHost
 		("JackpotBox", "JackpotListTiles JackpotBackgroundCollider"), ("JackpotEnded", "JackpotConfirmButton JackpotResultText"),
 		("JackpotButtonPanel", "JackpotAddButton JackpotDiffButton JackpotDiffText JackpotStartButton"),
 		("CollectionPage", "CollectionTiles"), ("CollectionCheck", "CollectionCheckTiles"), ("cWinScreen", "ContractMiddle cwinFooter cwinFooterShadow cwinWorn cwinWornShadow"),
-		("BuyConfirm", "BuyConfirmYes BuyConfirmNo BuyConfirmText"), ("RankupPopup", "RankUpConfirm RankupText"));
+		("BuyConfirm", "BuyConfirmYes BuyConfirmNo BuyConfirmText"), ("RankupPopup", "RankUpConfirm RankupText"),
+		("InventoryDetails", "ItemPicture ItemName QualityText TypeText ItemStripe PriceText CaseName InvSellButton InvRemoveButton invX InvSellGray InvSellCantSell InvSellGem InvSellNumber InvSellText"));
 	// Fields (object.field) that the scene points at an object of another name: the contract result's win screen, the rank-up popup.
 	static readonly Dictionary<string, string> Same = new Dictionary<string, string> {
 		{ "swipeScript.RankUpPage", "RankupPopup" }, { "cWinScreen.startButtonGray", "ContractMiddleGray" }, { "cWinScreen.winHeader", "cwinHeader" },
@@ -65,7 +69,7 @@ public class GameHost
 	};
 	// Objects that the scene holds hidden at the start.
 	static readonly string[] Hidden = { "winScreen", "cWinScreen", "BuyConfirm", "RankupPopup", "fade", "CollectionCheck", "JackpotSelect", "JackpotEnded", "JackpotStarting",
-		"co_Confirm", "co_CSelect", "CoinflipMain" };
+		"co_Confirm", "co_CSelect", "CoinflipMain", "InventoryDetails" };
 
 	static Dictionary<string, string> Within(params (string parent, string children)[] list) =>
 		list.SelectMany(p => p.children.Split(' ').Select(c => (c, p.parent))).ToDictionary(x => x.c, x => x.parent);

@@ -4,6 +4,7 @@ using DG.Tweening;
 /// <summary>
 /// The case picker's overlay (fade, with fadeX and the case buttons). ScreenFadeOut toggles it:
 /// fades it in when hidden, fades it out and then deactivates it when shown.
+/// A case button tapped while the picker is not open finds nothing to close.
 /// </summary>
 public class CaseScreenFade : MonoBehaviour
 {
@@ -17,6 +18,8 @@ public class CaseScreenFade : MonoBehaviour
 
 	public void ScreenFadeOut()
 	{
+		if (!gameObject.activeInHierarchy)
+			return;
 		SpriteRenderer r = GetComponent<SpriteRenderer>();
 		r.DOKill(false);
 		shown = !shown;

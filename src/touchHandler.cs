@@ -2,6 +2,9 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using System;
 using DG.Tweening;
+using System.Collections.Generic;
+using System.Linq;
+using Random = UnityEngine.Random;
 
 public partial class touchHandler : MonoBehaviour {
 
@@ -993,4 +996,259 @@ public partial class touchHandler : MonoBehaviour {
 		}
 	}
 	/* ~Update */
+	/* Stats overlay */
+	public bool rotateVector;
+	public GameObject RoundButton, FirstOption, SecondOption, RoundButtonPointer, secretbutton,
+		RankupPopup, OptionsMain, PatchNotesMain, TutorialMain,
+		super1, super2, super3, super4, super5, super6, super7, super8, super9, super10, super11;
+	/* ~Stats overlay */
+
+	/* Avatars */
+	// Avatar ids run 1..86, as the coinflip bots draw them (Random.Range(1, 87)).
+	const int AvatarCount = 86;
+
+	void RefreshAvatars()
+	{
+		Avatarpage = Mathf.Clamp(Avatarpage, 0, (AvatarCount - 1) / 15);
+		int id = Avatarpage * 15 + 1;
+		foreach (Transform tile in AvatarTiles.transform)
+		{
+			if (id <= AvatarCount)
+			{
+				tile.name = id.ToString();
+				tile.GetComponent<SpriteRenderer>().sprite = dictSprites["avatar" + id];
+				foreach (Transform child in tile)
+					if (child.name == "itemHighlight")
+						child.gameObject.SetActive(id == sScript.p_currentAvatar);
+				tile.gameObject.SetActive(true);
+			}
+			else
+				tile.gameObject.SetActive(false);
+			id++;
+		}
+		sScript.Save();
+	}
+	/* ~Avatars */
+
+	/* Stats */
+	void setData_stats()
+	{
+		int time = sScript.s_totalTime;
+		t_CasesText[0].text = time / 1440 + "d " + time % 1440 / 60 + "h " + time % 60 + "m";
+		t_CasesText[1].text = sScript.s_totalCase.ToString();
+		t_CasesText[2].text = sScript.s_totalSouvenir.ToString();
+		t_CasesText[3].text = sScript.s_totalSpecial.ToString();
+		for (int i = 0; i < 26; i++)
+			t_CasesText[i + 4].text = sScript.s_totalOpened[i].ToString();
+	}
+
+	void setData_stats_names()
+	{
+		PlayerName.text = sScript.p_nickname;
+		ChangeNickname.text = "Change Nickname - " + sScript.p_nickname;
+	}
+	/* ~Stats */
+
+	/* Roulette */
+	void removeRouletteLabels()
+	{
+		rouletteResultState = 0;
+		RouletteResult.SetActive(false);
+		RouletteResultFade.gameObject.SetActive(false);
+	}
+
+	void next_wheel_stop()
+	{
+		// Completing the wheel tween fires its OnComplete, RouletteFinish.
+		RouletteWheel.transform.DOComplete();
+	}
+	/* ~Roulette */
+	/* Contract */
+	void activateContract(bool on)
+	{
+		ContractActive = on;
+		// The tier menu and the contract's source list take turns; leaving hides the list, which the callers empty.
+		ContractMenu.SetActive(!on);
+		ContractTiles.SetActive(on);
+		if (on)
+		{
+			// The items stay the save's own entries, so the signing can find them by uniqueid.
+			conSorted = sScript.gameSave.Where(o => o.quality == contractQuality && o.stattrak == contractStatTrak && !bannedWeapons.Contains(o.id)).ToList();
+			ccurrentPage = 0;
+			refreshConInventory();
+			refreshContract();
+		}
+	}
+
+	void refreshConInventory()
+	{
+		// Sorted as the inventory, so items tapped back out of the contract return to their place.
+		conSorted = conSorted.OrderByDescending(o => o.quality).ThenByDescending(o => pricez.PricesDatabase[o.id].p_price[(o.stattrak ? 5 : 0) + 4 - o.worn]).ToList();
+		int perPage = ContractTiles.transform.childCount;
+		int lastPage = (conSorted.Count - 1) / perPage;
+		ccurrentPage = Math.Max(0, Math.Min(ccurrentPage, lastPage));
+		ContractFadeLeft.SetActive(ccurrentPage > 0);
+		ContractFadeRight.SetActive(ccurrentPage < lastPage);
+		ConInvInfoText.SetActive(ContractActive && conSorted.Count == 0);
+		drawConTiles(ContractTiles, conSorted, ccurrentPage * perPage);
+	}
+
+	void refreshContract()
+	{
+		drawConTiles(ContractInventory, contractSelectedItems, 0);
+	}
+
+	/// <summary>
+	/// Shows items[i..] on the tiles; each tile is named with its index in items.
+	/// </summary>
+	void drawConTiles(GameObject tiles, List<saveInfo> items, int i)
+	{
+		string[] wear = { "Factory New", "Minimal Wear", "Field-Tested", "Well-Worn", "Battle-Scarred" };
+		foreach (Transform tile in tiles.transform)
+		{
+			if (i < items.Count)
+			{
+				saveInfo s = items[i];
+				double price = pricez.PricesDatabase[s.id].p_price[(s.stattrak ? 5 : 0) + 4 - s.worn];
+				tile.name = i.ToString();
+				setItemIcon(tile.gameObject, s.id);
+				foreach (Transform child in tile)
+				{
+					if ((child.name == "itemName" || child.name == "itemNameShadow") && s.stattrak)
+						child.GetComponent<TextMesh>().text = "StatTrak™ " + child.GetComponent<TextMesh>().text;
+					else if (child.name == "itemQuality")
+						child.GetComponent<TextMesh>().text = wear[s.worn];
+					else if (child.name == "itemPrice" || child.name == "itemPriceShadow")
+						child.GetComponent<TextMesh>().text = price > 0 ? "$" + price.ToString("F") : string.Empty;
+				}
+			}
+			tile.gameObject.SetActive(i < items.Count);
+			i++;
+		}
+	}
+	/* ~Contract */
+
+	/* Shop */
+	void RefreshShopBuy(int id)
+	{
+		currentShopBuySkin = id;
+		Weapon w = itemz.WeaponsDatabase[id];
+		ShopBuyPicPic.sprite = dictSprites[w.sprite];
+		ShopBuyPicStripe.color = RarityColors[w.quality];
+		ShopBuyPicName.text = w.name;
+		ShopBuyBalanceNumber.text = sScript.p_currentGem.ToString("N0");
+		ShopBuySkinBalanceNumber.text = sScript.p_currentGem.ToString("N0");
+		for (int k = 0; k < 10; k++)
+		{
+			// Button k asks for price slot 4..0 (k 0..4) or StatTrak slot 9..5 (k 5..9), as the quality0..9 taps do.
+			int slot = k < 5 ? 4 - k : 14 - k;
+			ShopBuyQualityList[k].SetActive(pricez.PricesDatabase[id].p_price[slot] > 0 && !ShopBannedWeapons.Contains(id));
+			ShopBuyQualityCheckmark[k].SetActive(sScript.p_collectionItemsz[id * 15 + slot]);
+		}
+	}
+	/* ~Shop */
+
+	/* Old shop */
+	// One category of every item (index == id), sold Factory New for gems.
+	ShopItem[][] jArray;
+	int chType, ShopBuyedSkin;
+
+	void ShopFirst()
+	{
+		if (jArray == null)
+			jArray = new ShopItem[][] { itemz.WeaponsDatabase.Select(w => new ShopItem { id = w.id, price = Math.Max(50, (int)(pricez.PricesDatabase[w.id].p_price[4] * 16)), owned = sScript.p_collectionItemsz[w.id * 15 + 4] }).ToArray() };
+		for (int i = 0; i < 8 && i < jArray[chType].Length && i < ShopSkinTiles.transform.childCount; i++)
+		{
+			Transform tile = ShopSkinTiles.transform.GetChild(i);
+			tile.gameObject.SetActive(true);
+			setItemIcon(tile.gameObject, jArray[chType][i].id);
+			ShopSkinHandler handler = tile.GetChild(0).GetComponent<ShopSkinHandler>();
+			handler.skin = jArray[chType][i];
+			handler.UpdateBuy();
+		}
+	}
+
+	void clear(GameObject parent)
+	{
+		foreach (Transform child in parent.transform)
+			child.gameObject.SetActive(false);
+	}
+
+	void goBack()
+	{
+		BuyConfirm.SetActive(false);
+		BuyConfirm_();
+	}
+	/* ~Old shop */
+	/* Header lock */
+	// A running game locks the four header tabs, a case spin the casino tab only; each keeps its own lock.
+	bool menuLocked, jackpotLocked;
+
+	void DisableMenu(bool disable)
+	{
+		menuLocked = disable;
+		LockHeader();
+	}
+
+	void DisableJackpot(bool disable)
+	{
+		jackpotLocked = disable;
+		LockHeader();
+	}
+
+	void LockHeader()
+	{
+		Color on = new Color32(255, 255, 255, 255), off = c_buttongray;
+		CasesTextCollider.enabled = InventoryTextCollider.enabled = ContractsTextCollider.enabled = !menuLocked;
+		CasesTextMesh.color = InventoryTextMesh.color = ContractsTextMesh.color = menuLocked ? off : on;
+		JackpotTextCollider.enabled = !menuLocked && !jackpotLocked;
+		JackpotTextMesh.color = menuLocked || jackpotLocked ? off : on;
+	}
+	/* ~Header lock */
+
+	/* XP */
+	/// <summary>
+	/// Adds XP; each LevelXPNeeded[rank] XP raises the rank by one (the XP starts again from 0).
+	/// On a rank-up the popup shows the new rank. The caller saves.
+	/// </summary>
+	void AddXP(int amount)
+	{
+		int last = LevelName.Length - 1, before = sScript.p_level;
+		sScript.p_xp += amount;
+		while (sScript.p_level < last && sScript.p_xp >= LevelXPNeeded[sScript.p_level])
+			sScript.p_xp -= LevelXPNeeded[sScript.p_level++];
+		if (sScript.p_level == last)
+			sScript.p_xp = System.Math.Min(sScript.p_xp, LevelXPNeeded[last]);
+		if (sScript.p_level > before)
+		{
+			RankupText.text = LevelName[sScript.p_level];
+			RankupIcon.sprite = dictSprites["rank" + sScript.p_level];
+			RankupPopup.transform.localPosition = new Vector3(0, RankupPopup.transform.localPosition.y, RankupPopup.transform.localPosition.z);
+			RankupPopup.SetActive(true);
+			RankupParticle.gameObject.SetActive(false);
+			RankupParticle.gameObject.SetActive(true);
+			// RankUpConfirm closes it.
+			swipeScript.RankUpPageActive = true;
+		}
+		RefreshProfile();
+	}
+
+	void RefreshProfile()
+	{
+		int level = sScript.getPlayerLevel();
+		PlayerName.text = sScript.p_nickname;
+		PlayerAvatar.sprite = dictSprites["avatar" + sScript.p_currentAvatar];
+		RankText.text = LevelName[level];
+		RankIcon.sprite = dictSprites["rank" + level];
+		XPText.text = sScript.p_xp + " / " + LevelXPNeeded[level] + " XP";
+		Vector3 s = XPBar.transform.localScale;
+		XPBar.transform.localScale = new Vector3((float)sScript.p_xp / LevelXPNeeded[level], s.y, s.z);
+	}
+	/* ~XP */
+
+	void PlayBragSound()
+	{
+		if (bragsounds.Count > 0)
+			bragsounds[Random.Range(0, bragsounds.Count)].GetComponent<AudioSource>().Play();
+	}
 }
