@@ -734,10 +734,33 @@ public partial class touchHandler : MonoBehaviour
 		jackpotScript = Jackpot.GetComponent<JackpotScript>();
 		namesScript = namez.GetComponent<names>();
 		cScr = coinflipScript.GetComponent<CoinflipScript>();
-		StartLegacyInit();
+        selectedItem = 0;
+
+		unbox1 = crateopen; unbox2=crateopen; unbox3=crateopen; unbox4=crateopen; unbox5=crateopen; unbox6=crateopen;
+		snd = 1;
+		oldsnd = 1;
+
+        WelcomeScreen.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0.5f);
+
+        int PlayerLevel = sScript.getPlayerLevel();
+        if (PlayerLevel < 7)
+            AdBreakCloseable = true;
+
+
+        /* Reward */
+        NotificationBackground.transform.localScale = new Vector3(3.4f, 0, 1);
+
+
+        /* ~Reward */
+
+        /* Inventory Sell */
+        InvSellGem.transform.position = new Vector3(1.05f, 0, InvSellGem.transform.position.z);
+		InvSellGray.SetActive(false);
+		InvSellCantSell.SetActive(false);
+		HeaderPointerRenderer.flipY = false;
 		spinning = false;
 		currentCase = -1;
-		refreshInventory();
+		it_Update();
 		refreshConInventory();
 		for (int l = 0; l < c_CflipWeapons.Count(); l++)
 		{

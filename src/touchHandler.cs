@@ -134,53 +134,10 @@ public partial class touchHandler : MonoBehaviour {
 	public int ShopSkinPage;
 	/* ~Shop */
 	public Tween changeColorTween;
-	void StartLegacyInit ()
+	// The inventory refresh under its old name, which Start calls.
+	void it_Update ()
 	{
-        cScr = coinflipScript.GetComponent<CoinflipScript>();
-		
-		sScript = saveScript.GetComponent<saveData>();
-		namesScript = namez.GetComponent<names>();
-		jackpotScript = Jackpot.GetComponent<JackpotScript>();
-		itemz = itemdata.GetComponent<itemsDatabase2>();
-		pricez = pricedata.GetComponent<prices>();
-
-        selectedItem = 0;
-
-		unbox1 = crateopen; unbox2=crateopen; unbox3=crateopen; unbox4=crateopen; unbox5=crateopen; unbox6=crateopen;
-		snd = 1;
-		oldsnd = 1;
-		CasesTextMesh = CasesText.GetComponent<TextMesh>();
-		InventoryTextMesh = InventoryText.GetComponent<TextMesh>();
-		ContractsTextMesh = ContractsText.GetComponent<TextMesh>();
-		JackpotTextMesh = JackpotText.GetComponent<TextMesh>();
-		CasesTextCollider = CasesText.GetComponent<BoxCollider2D>();
-		InventoryTextCollider = InventoryText.GetComponent<BoxCollider2D>();
-		ContractsTextCollider = ContractsText.GetComponent<BoxCollider2D>();
-		JackpotTextCollider = JackpotText.GetComponent<BoxCollider2D>();
-		HeaderPointerRenderer = HeaderPointer.GetComponent<SpriteRenderer>();
-		FilterText = FilterQualityText.GetComponent<TextMesh>();
-		FilterText1 = FilterQualityText1.GetComponent<TextMesh>();
-		FilterText2 = FilterQualityText2.GetComponent<TextMesh>();
-
-        WelcomeScreen.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0.5f);
-
-        int PlayerLevel = sScript.getPlayerLevel();
-        if (PlayerLevel < 7)
-            AdBreakCloseable = true;
-
-
-        /* Reward */
-        NotificationBackground.transform.localScale = new Vector3(3.4f, 0, 1);
-
-
-        /* ~Reward */
-
-        /* Inventory Sell */
-        InvSellGem.transform.position = new Vector3(1.05f, 0, InvSellGem.transform.position.z);
-		InvSellGray.SetActive(false);
-		InvSellCantSell.SetActive(false);
-		HeaderPointerRenderer.flipY = false;
-
+		refreshInventory ();
 	}
 	
 	/* Switch Pages */

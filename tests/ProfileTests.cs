@@ -12,8 +12,10 @@ public class ProfileTests
 	[Fact]
 	public void BootRunsWithoutErrorsAndSavesEachPlayMinute()
 	{
-		var p = new Play().Do("wait 60");
+		var p = new Play().Do("wait 59.5");
 		Assert.Equal("1,000", p.Text("InvBalanceText"));
+		Assert.Equal(0, p.Save.s_totalTime);
+		p.Do("wait 0.5");
 		Assert.Equal(1, new Play(1, p.Folder).Save.s_totalTime);
 	}
 
