@@ -1,7 +1,6 @@
 /// <summary>
-/// One skin of a coinflip bot. c_CreateOffer passes a price slot (0 = Battle-Scarred … 4 = Factory
-/// New, +5 StatTrak); quality2 holds it as CoinflipWon reads it (worn, 0 = Factory New, +5
-/// StatTrak), so the skin paid out is the one priced in the offer's band.
+/// One skin of a coinflip bot: the item id and the price slot that c_CreateOffer drew
+/// (CoinflipWon reads it as the wear, +5 StatTrak).
 /// </summary>
 public class CoinflipWeapon
 {
@@ -10,6 +9,6 @@ public class CoinflipWeapon
 	public CoinflipWeapon(int id, int quality)
 	{
 		id2 = id;
-		quality2 = quality - quality % 5 + 4 - quality % 5;
+		quality2 = quality;
 	}
 }

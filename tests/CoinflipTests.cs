@@ -57,7 +57,7 @@ public class CoinflipTests
 	}
 
 	[Fact]
-	public void EveryBotOfferIsPaidInsideOnePriceBand()
+	public void EveryBotOfferIsDrawnInsideOnePriceBand()
 	{
 		float[,] bands = { { 0.01f, 10f }, { 0.2f, 50f }, { 0.5f, 200f }, { 1f, 500f }, { 5f, 6000f } };
 		for (int seed = 1; seed < 4; seed++)
@@ -66,10 +66,9 @@ public class CoinflipTests
 			var pricez = p.Host.Named["pricedata"].GetComponent<prices>();
 			for (int i = 0; i < 6; i++)
 			{
-				// priced as CoinflipWon pays: worn = quality2 % 5, StatTrak from 5 up
-				var paid = p.Game.c_CflipWeapons[i].Select(w => pricez.PricesDatabase[w.id2].p_price[(w.quality2 >= 5 ? 5 : 0) + 4 - w.quality2 % 5]).ToList();
-				Assert.Equal(p.Game.c_CflipPlayers[i].PItems, paid.Count);
-				Assert.Contains(Enumerable.Range(0, 5), b => paid.All(x => x > bands[b, 0] && x < bands[b, 1]));
+				var drawn = p.Game.c_CflipWeapons[i].Select(w => pricez.PricesDatabase[w.id2].p_price[w.quality2]).ToList();
+				Assert.Equal(p.Game.c_CflipPlayers[i].PItems, drawn.Count);
+				Assert.Contains(Enumerable.Range(0, 5), b => drawn.All(x => x > bands[b, 0] && x < bands[b, 1]));
 			}
 		}
 	}
