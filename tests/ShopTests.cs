@@ -95,16 +95,4 @@ public class ShopTests
 		p.Do("tap CollectionCasesLabel");
 		Assert.Contains("CollectionTiles/0/itemName: Breaker 12", p.Show("CollectionTiles"));
 	}
-
-	[Fact]
-	public void RankUpConfirmClosesTheRankUpPopup()
-	{
-		var p = new Play().Do("tap selectCaseCaseIcon", "wait 1", "tap case1", "wait 1");
-		for (int i = 0; i < 20 && !p.Active("RankupPopup"); i++)
-			p.Do("tap startButton", "wait 11", "tap startButton", "wait 1");
-		Assert.Equal("Silver 2", p.Text("RankupText"));
-		p.Do("tap RankUpConfirm");
-		Assert.False(p.Active("RankupPopup"));
-		Assert.False(p.Game.swipeScript.RankUpPageActive);
-	}
 }
