@@ -182,10 +182,9 @@ public class GameHost
 
 	GameObject Find(string path)
 	{
-		string[] parts = EngineHost.Objects.Any(o => o.name == path) ? new[] { path } : path.Split('/');
-		IEnumerable<GameObject> found = EngineHost.Objects.Where(o => o.name == parts[parts.Length - 1] && o.activeInHierarchy);
-		if (parts.Length > 1)
-			found = found.Where(o => o.transform.parent != null && o.transform.parent.name == parts[parts.Length - 2]);
+		// A name that an object has whole (such as "Roulette1/2"), else the end of a path of names.
+		bool whole = EngineHost.Objects.Any(o => o.name == path);
+		IEnumerable<GameObject> found = EngineHost.Objects.Where(o => o.activeInHierarchy && (whole ? o.name == path : ("/" + Path(o.transform)).EndsWith("/" + path)));
 		return found.FirstOrDefault(o => o.GetComponent<BoxCollider2D>() != null && o.GetComponent<BoxCollider2D>().enabled)
 			?? found.FirstOrDefault();
 	}
