@@ -1,7 +1,6 @@
 // The start: builds the objects that the Unity scene would hold, runs the frame loop,
 // delivers taps and keyboard text and prints what the screen shows.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -158,7 +157,7 @@ public class GameHost
 				if (name == "ShopSkinTiles") tile.transform.GetChild(0).gameObject.AddComponent<ShopSkinHandler>();
 			}
 		if (Parts.Contains(name))
-			foreach (string child in TileChildren) Make(child, go.transform);
+			ItemChildren(go.transform);
 		if (Panels.TryGetValue(name, out string[] children))
 			foreach (string child in children) Make(child, go.transform);
 		if (name == "dropStrip" || name == "JackpotDropStrip") // the jackpot strip lies on its own screen, off spinFinish's ray
@@ -176,8 +175,13 @@ public class GameHost
 	GameObject Tile(string name, Transform parent)
 	{
 		GameObject tile = Make(name, parent);
-		foreach (string child in TileChildren) Make(child, tile.transform);
+		ItemChildren(tile.transform);
 		return tile;
+	}
+
+	void ItemChildren(Transform t)
+	{
+		foreach (string child in TileChildren) Make(child, t);
 	}
 
 	GameObject Find(string path)

@@ -30,7 +30,6 @@ public class CoinflipScript : MonoBehaviour
 	public SpriteRenderer CoinflipShadowCT, CoinflipShadowT;
 
 	bool c_LobbyDrawn;
-	string[] wears = { "Factory New", "Minimal Wear", "Field-Tested", "Well-Worn", "Battle-Scarred" };
 
 	itemsDatabase2 itemz => touchScript.itemdata.GetComponent<itemsDatabase2>();
 	prices pricez => touchScript.pricedata.GetComponent<prices>();
@@ -64,39 +63,6 @@ public class CoinflipScript : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Fills the container's tiles with the list from index i on; each tile is named by its index.
-	/// </summary>
-	void Tiles(GameObject box, List<saveInfo> l, int i)
-	{
-		foreach (Transform t in box.transform)
-		{
-			t.gameObject.SetActive(i < l.Count);
-			if (i < l.Count)
-			{
-				t.gameObject.name = i.ToString();
-				touchScript.setItemIcon(t.gameObject, l[i].id);
-				foreach (Transform c in t)
-				{
-					TextMesh tm = c.GetComponent<TextMesh>();
-					if ((c.name == "itemName" || c.name == "itemNameShadow") && l[i].stattrak)
-					{
-						tm.text = "StatTrak™ " + tm.text;
-					}
-					else if (c.name == "itemQuality")
-					{
-						tm.text = wears[l[i].worn];
-					}
-					else if (c.name == "itemPrice" || c.name == "itemPriceShadow")
-					{
-						tm.text = Money(Price(l[i]));
-					}
-				}
-			}
-			i++;
-		}
-	}
-
 	public void c_UpdateOfferConfirm(int slot)
 	{
 		currentOffer = slot;
@@ -104,7 +70,7 @@ public class CoinflipScript : MonoBehaviour
 		co_Name.text = BotName(touchScript.c_CflipPlayers[slot]);
 		List<saveInfo> l = Infos(touchScript.c_CflipWeapons[slot]);
 		co_Value.text = Money(Value(l));
-		Tiles(co_Tiles, l, 0);
+		touchScript.drawConTiles(co_Tiles, l, 0);
 	}
 
 	// The selection is an overlay on the lobby (no screen of its own in touchHandler's camera list);
@@ -131,12 +97,12 @@ public class CoinflipScript : MonoBehaviour
 		CoinflipFadeLeft.SetActive(CoinflipcurrentPage > 0);
 		CoinflipFadeRight.SetActive(CoinflipcurrentPage < last);
 		CoinflipInvInfoText.SetActive(coinflipList.Count == 0);
-		Tiles(CoinflipTiles, coinflipList, CoinflipcurrentPage * n);
+		touchScript.drawConTiles(CoinflipTiles, coinflipList, CoinflipcurrentPage * n);
 	}
 
 	public void refreshCoinflipContract()
 	{
-		Tiles(CoinflipContractTiles, c_CurrentPlayer, 0);
+		touchScript.drawConTiles(CoinflipContractTiles, c_CurrentPlayer, 0);
 		CoinflipSelectValue.text = Money(Value(c_CurrentPlayer));
 		// An empty stake cannot be confirmed: the grey overlay takes the tap on CoinflipButtonRight.
 		CoinflipButtonRightGray.SetActive(c_CurrentPlayer.Count == 0);
@@ -305,6 +271,6 @@ public class CoinflipScript : MonoBehaviour
 	public void CoinflipMainDetailsShow(bool own)
 	{
 		CoinflipMainDetails.SetActive(true);
-		Tiles(CoinflipDetailsTiles, own ? c_CurrentPlayer : Infos(c_CurrentOpponentWeps), 0);
+		touchScript.drawConTiles(CoinflipDetailsTiles, own ? c_CurrentPlayer : Infos(c_CurrentOpponentWeps), 0);
 	}
 }

@@ -23,7 +23,6 @@ public class JackpotScript : MonoBehaviour
 	public TextMesh JackpotSkinsAmount, JackpotTotalPrice, JackpotChance, JackpotDiffText, JackpotResultText;
 	int botCount;
 	List<JackpotSkin> botPool;
-	string[] wears = { "Factory New", "Minimal Wear", "Field-Tested", "Well-Worn", "Battle-Scarred" };
 
 	prices pricez { get { return th.pricedata.GetComponent<prices>(); } }
 
@@ -209,22 +208,6 @@ public class JackpotScript : MonoBehaviour
 
 	void SetTile(Transform t, JackpotSkin s)
 	{
-		th.setItemIcon(t.gameObject, s.id);
-		foreach (Transform c in t)
-		{
-			TextMesh tm = c.GetComponent<TextMesh>();
-			if ((c.name == "itemName" || c.name == "itemNameShadow") && s.stattrak)
-			{
-				tm.text = "StatTrak™ " + tm.text;
-			}
-			else if (c.name == "itemQuality")
-			{
-				tm.text = wears[s.worn];
-			}
-			else if (c.name == "itemPrice" || c.name == "itemPriceShadow")
-			{
-				tm.text = "$" + s.price.ToString("F");
-			}
-		}
+		th.setSkinIcon(t.gameObject, s.id, s.worn, s.stattrak);
 	}
 }

@@ -1058,29 +1058,36 @@ public partial class touchHandler : MonoBehaviour {
 	/// <summary>
 	/// Shows items[i..] on the tiles; each tile is named with its index in items.
 	/// </summary>
-	void drawConTiles(GameObject tiles, List<saveInfo> items, int i)
+	public void drawConTiles(GameObject tiles, List<saveInfo> items, int i)
 	{
-		string[] wear = { "Factory New", "Minimal Wear", "Field-Tested", "Well-Worn", "Battle-Scarred" };
 		foreach (Transform tile in tiles.transform)
 		{
 			if (i < items.Count)
 			{
-				saveInfo s = items[i];
-				double price = pricez.PricesDatabase[s.id].p_price[(s.stattrak ? 5 : 0) + 4 - s.worn];
 				tile.name = i.ToString();
-				setItemIcon(tile.gameObject, s.id);
-				foreach (Transform child in tile)
-				{
-					if ((child.name == "itemName" || child.name == "itemNameShadow") && s.stattrak)
-						child.GetComponent<TextMesh>().text = "StatTrak™ " + child.GetComponent<TextMesh>().text;
-					else if (child.name == "itemQuality")
-						child.GetComponent<TextMesh>().text = wear[s.worn];
-					else if (child.name == "itemPrice" || child.name == "itemPriceShadow")
-						child.GetComponent<TextMesh>().text = price > 0 ? "$" + price.ToString("F") : string.Empty;
-				}
+				setSkinIcon(tile.gameObject, items[i].id, items[i].worn, items[i].stattrak);
 			}
 			tile.gameObject.SetActive(i < items.Count);
 			i++;
+		}
+	}
+
+	/// <summary>
+	/// setItemIcon for one skin: with the StatTrak™ prefix, its wear and the price of that wear.
+	/// </summary>
+	public void setSkinIcon(GameObject obj, int id, int worn, bool stattrak)
+	{
+		string[] wear = { "Factory New", "Minimal Wear", "Field-Tested", "Well-Worn", "Battle-Scarred" };
+		double price = pricez.PricesDatabase[id].p_price[(stattrak ? 5 : 0) + 4 - worn];
+		setItemIcon(obj, id);
+		foreach (Transform child in obj.transform)
+		{
+			if ((child.name == "itemName" || child.name == "itemNameShadow") && stattrak)
+				child.GetComponent<TextMesh>().text = "StatTrak™ " + child.GetComponent<TextMesh>().text;
+			else if (child.name == "itemQuality")
+				child.GetComponent<TextMesh>().text = wear[worn];
+			else if (child.name == "itemPrice" || child.name == "itemPriceShadow")
+				child.GetComponent<TextMesh>().text = price > 0 ? "$" + price.ToString("F") : string.Empty;
 		}
 	}
 	/* ~Contract */

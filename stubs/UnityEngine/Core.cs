@@ -14,7 +14,6 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal readonly int id;
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
         public Transform transform { get; }
@@ -23,7 +22,6 @@ namespace UnityEngine
         public GameObject(string name = "New Game Object")
         {
             this.name = name;
-            id = EngineHost.Objects.Count;
             EngineHost.Objects.Add(this);
             transform = AddComponent<Transform>();
         }

@@ -10,12 +10,11 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         public string text;
-        public byte[] bytes;
     }
 
     public static class Resources
     {
-        static readonly string[] images = { ".png", ".jpg" }, texts = { ".txt", ".tsv", ".csv", ".json", ".bytes" };
+        static readonly string[] images = { ".png" }, texts = { ".txt" };
         static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
 
         public static T Load<T>(string path) where T : Object
@@ -33,30 +32,21 @@ namespace UnityEngine
                 .Select(Get).OfType<T>().ToArray();
         }
 
-        // One object per file: a Sprite (with its Texture2D) for an image, a TextAsset for text.
+        // One object per file: a Sprite (with its Texture2D) for a PNG, a TextAsset for a .txt.
         static Object Get(string file)
         {
             if (cache.TryGetValue(file, out var o)) return o;
             string name = Path.GetFileNameWithoutExtension(file);
-            byte[] data = File.ReadAllBytes(file);
             if (texts.Contains(Path.GetExtension(file).ToLowerInvariant()))
-                o = new TextAsset { name = name, bytes = data, text = File.ReadAllText(file) };
+                o = new TextAsset { name = name, text = File.ReadAllText(file) };
             else
             {
-                var (w, h) = ImageSize(data);
+                // Width and height from the PNG header.
+                byte[] d = File.ReadAllBytes(file);
+                int w = d[16] << 24 | d[17] << 16 | d[18] << 8 | d[19], h = d[20] << 24 | d[21] << 16 | d[22] << 8 | d[23];
                 o = new Sprite { name = name, texture = new Texture2D { name = name, width = w, height = h }, rect = new Rect(0, 0, w, h) };
             }
             return cache[file] = o;
-        }
-
-        // Width and height from a PNG header or a JPEG start-of-frame marker.
-        static (int, int) ImageSize(byte[] d)
-        {
-            int Be(int i) => d[i] << 8 | d[i + 1];
-            if (d.Length >= 24 && d[0] == 0x89) return (Be(16) << 16 | Be(18), Be(20) << 16 | Be(22));
-            for (int i = 2; i + 8 < d.Length; i += 2 + Be(i + 2))
-                if (d[i + 1] >= 0xC0 && d[i + 1] <= 0xCF && d[i + 1] != 0xC4 && d[i + 1] != 0xC8 && d[i + 1] != 0xCC) return (Be(i + 7), Be(i + 5));
-            return (0, 0);
         }
     }
 
