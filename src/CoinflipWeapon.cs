@@ -1,6 +1,7 @@
 /// <summary>
-/// One skin of a coinflip bot: the item id and the price slot that c_CreateOffer drew
-/// (CoinflipWon reads it as the wear, +5 StatTrak).
+/// One skin of a coinflip bot: the item id and its wear code as CoinflipWon reads it
+/// (the wear 0..4, +5 StatTrak), made from the price slot that c_CreateOffer drew so that
+/// CoinflipWon's slot (StatTrak ? 5 : 0) + 4 - wear is the drawn one.
 /// </summary>
 public class CoinflipWeapon
 {
@@ -9,6 +10,6 @@ public class CoinflipWeapon
 	public CoinflipWeapon(int id, int quality)
 	{
 		id2 = id;
-		quality2 = quality;
+		quality2 = quality >= 5 ? 14 - quality : 4 - quality;
 	}
 }

@@ -66,7 +66,7 @@ public class CoinflipTests
 			var pricez = p.Host.Named["pricedata"].GetComponent<prices>();
 			for (int i = 0; i < 6; i++)
 			{
-				var drawn = p.Game.c_CflipWeapons[i].Select(w => pricez.PricesDatabase[w.id2].p_price[w.quality2]).ToList();
+				var drawn = p.Game.c_CflipWeapons[i].Select(w => pricez.PricesDatabase[w.id2].p_price[(w.quality2 >= 5 ? 5 : 0) + 4 - w.quality2 % 5]).ToList();
 				Assert.Equal(p.Game.c_CflipPlayers[i].PItems, drawn.Count);
 				Assert.Contains(Enumerable.Range(0, 5), b => drawn.All(x => x > bands[b, 0] && x < bands[b, 1]));
 			}
