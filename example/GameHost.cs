@@ -200,8 +200,9 @@ public class GameHost
 		for (int i = 0; i < Math.Round(seconds * 60); i++) Frame();
 	}
 
-	// A finger lands on the object's collider for one frame; a tap on a name that no object holds makes that button.
-	public void Tap(string path)
+	// A finger lands on the object's collider for one frame and lifts off on the next, moved up by `move` world units
+	// (a swipe); a tap on a name that no object holds makes that button.
+	public void Tap(string path, float move = 0)
 	{
 		GameObject target = Find(path);
 		if (target == null && !EngineHost.Objects.Any(o => o.name == path || path.StartsWith(o.name + "/")))
@@ -214,7 +215,7 @@ public class GameHost
 			Vector3 g = gray.transform.position;
 			gray.GetComponent<BoxCollider2D>().offset = new Vector2(world.x - g.x, world.y - g.y);
 		}
-		EngineHost.Touch(Camera.main.WorldToScreenPoint(world));
+		EngineHost.Touch(Camera.main.WorldToScreenPoint(world), Camera.main.WorldToScreenPoint(world + new Vector3(0, move, 0)));
 		Frame();
 		Frame();
 	}
@@ -272,6 +273,7 @@ public class GameHost
 		string arg = words.Length > 1 ? words[1] : null;
 		switch (words[0]) {
 			case "tap": Tap(arg); break;
+			case "swipe": Tap(arg.Substring(0, arg.LastIndexOf(' ')), arg.EndsWith(" up") ? 2 : -2); break;
 			case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 			case "type": Type(arg ?? ""); break;
 			case "done": Done(); break;
@@ -279,7 +281,7 @@ public class GameHost
 			case "show": output.Write(Show(arg)); break;
 			case "quit": return false;
 			case "": break;
-			default: output.WriteLine("commands: tap NAME, wait SECONDS, type TEXT, done, call METHOD, show [NAME], quit"); break;
+			default: output.WriteLine("commands: tap NAME, swipe NAME up|down, wait SECONDS, type TEXT, done, call METHOD, show [NAME], quit"); break;
 		}
 		return true;
 	}

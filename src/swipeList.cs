@@ -105,7 +105,10 @@ public class swipeList : MonoBehaviour
 		float swipe = p.y - touchStart.y;
 		if (Mathf.Abs(swipe) > 1f)
 		{
-			ChangeList(CollectionType, top + (swipe > 0 ? 1 : -1) * CollectionTiles.transform.childCount, -1);
+			// A swipe up on the last page stays on it.
+			int next = top + (swipe > 0 ? 1 : -1) * CollectionTiles.transform.childCount;
+			if (next < lists.Count)
+				ChangeList(CollectionType, next, -1);
 			return;
 		}
 		RaycastHit2D hit = Physics2D.Raycast(p, Vector2.zero);

@@ -95,4 +95,17 @@ public class ShopTests
 		p.Do("tap CollectionCasesLabel");
 		Assert.Contains("CollectionTiles/0/itemName: Breaker 12", p.Show("CollectionTiles"));
 	}
+
+	[Fact]
+	public void SwipesTurnTheCollectionsPagesWithinTheList()
+	{
+		var p = new Play().Do("tap JackpotText", "tap CollectionButton", "swipe CollectionTiles/3 up");
+		Assert.Matches("^(CollectionPage/CollectionTiles/1[0-9]/[^\n]*\n)+$", p.Show("CollectionTiles"));
+		p.Do("swipe CollectionTiles/12 up", "swipe CollectionTiles/22 up", "swipe CollectionTiles/32 up");
+		Assert.Contains("CollectionTiles/30/itemName", p.Show("CollectionTiles"));
+		string skin = p.Do("swipe CollectionTiles/32 down").Show("CollectionTiles/25/itemSkin").Split(": ")[1];
+		p.Do("tap CollectionTiles/25");
+		Assert.True(p.Active("CollectionCheck"));
+		Assert.Contains("CollectionCheckTiles/0/itemSkin: " + skin, p.Show("CollectionCheckTiles"));
+	}
 }

@@ -16,6 +16,7 @@ namespace UnityEngine
         public static List<GameObject> Objects = new List<GameObject>();
         public static List<Exception> Errors = new List<Exception>(); // exceptions thrown by script messages (logged, the frame goes on)
         static Touch? pending;
+        static Vector2 lift;
 
         // Forgets the scene, so that the host can build a new one in the same process.
         public static void Reset()
@@ -37,8 +38,8 @@ namespace UnityEngine
             Time.deltaTime = dt;
             Time.time += dt;
             Input.current = pending;
-            // A finger that landed lifts off on the next frame, at the same spot.
-            pending = pending?.phase == TouchPhase.Began ? new Touch { position = pending.Value.position, phase = TouchPhase.Ended } : null;
+            // A finger that landed lifts off on the next frame, where Touch said (a swipe) or at the same spot.
+            pending = pending?.phase == TouchPhase.Began ? new Touch { position = lift, phase = TouchPhase.Ended } : null;
             var all = Behaviours();
             foreach (var mb in all)
                 if (mb.live && !mb.started) { mb.started = true; Messages.Send(mb, "Start"); }
@@ -51,6 +52,10 @@ namespace UnityEngine
         // Every script, in the creation order of the objects (a snapshot).
         static MonoBehaviour[] Behaviours() => Objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray();
 
-        public static void Touch(Vector2 screenPosition) => pending = new Touch { position = screenPosition, phase = TouchPhase.Began };
+        public static void Touch(Vector2 screenPosition, Vector2? liftAt = null)
+        {
+            pending = new Touch { position = screenPosition, phase = TouchPhase.Began };
+            lift = liftAt ?? screenPosition;
+        }
     }
 }
