@@ -58,8 +58,17 @@ public class GameHost
 		("JackpotBox", "JackpotListTiles JackpotBackgroundCollider"), ("JackpotEnded", "JackpotConfirmButton JackpotResultText"),
 		("JackpotButtonPanel", "JackpotAddButton JackpotDiffButton JackpotDiffText JackpotStartButton"),
 		("CollectionPage", "CollectionTiles"), ("CollectionCheck", "CollectionCheckTiles"), ("cWinScreen", "ContractMiddle cwinFooter cwinFooterShadow cwinWorn cwinWornShadow"),
-		("BuyConfirm", "BuyConfirmYes BuyConfirmNo BuyConfirmText"), ("RankupPopup", "RankUpConfirm RankupText"),
+		("BuyConfirm", "BuyConfirmYes BuyConfirmNo BuyConfirmText BuyConfirmBalanceNumber BuyConfirmPriceNumber BuyConfirmNewBalanceNumber"),
+		("winScreen", "winHeader winFooter winFooterShadow winWorn winWornShadow winPic"), ("ShopBuy", Numbered("quality", 0, 9)),
+		("WeaponShop", Numbered("shopcase", 1, 25)), ("SpecialShop", Numbered("shopspec", 1, 4) + " " + Numbered("shopsouvenir", 1, 8)), ("KnivesShop", Numbered("knifeshop", 1, 10)), ("RankupPopup", "RankUpConfirm RankupText"),
 		("InventoryDetails", "ItemPicture ItemName QualityText TypeText ItemStripe PriceText CaseName InvSellButton InvRemoveButton invX InvSellGray InvSellCantSell InvSellGem InvSellNumber InvSellText"));
+	static string Numbered(string name, int first, int last) => string.Join(" ", Enumerable.Range(first, last - first + 1).Select(i => name + i));
+	// Grey covers that lie over other objects than the one they are named after (NAME + "Gray" lies over NAME); a tap
+	// lays the cover over the object tapped, so that the cover takes the tap while the game shows it.
+	static readonly Dictionary<string, string> Covers = Within(
+		("RouletteSpinGray", "RouletteSpinButton"), ("RouletteBackGray", "RouletteBackButton"), ("UpgrBackGray", "UpgrBackButton"),
+		("UpgrConfirmGray", "UpgrConfirmButton"), ("UpgrSelectConfirmGray", "UpgrSelectConfirmButton"), ("UpgrUpgradeGray", "UpgrUpgradeButton"),
+		("RouletteBetGray", "RouletteRedButton RouletteGreenButton RouletteBlackButton"));
 	// Fields (object.field) that the scene points at an object of another name: the contract result's win screen, the rank-up popup.
 	static readonly Dictionary<string, string> Same = new Dictionary<string, string> {
 		{ "swipeScript.RankUpPage", "RankupPopup" }, { "cWinScreen.startButtonGray", "ContractMiddleGray" }, { "cWinScreen.winHeader", "cwinHeader" },
@@ -67,7 +76,7 @@ public class GameHost
 		{ "cWinScreen.smallSeal", "csmallSeal" }, { "cWinScreen.winWorn", "cwinWorn" }, { "cWinScreen.white", "cwhite" },
 	};
 	// Objects that the scene holds hidden at the start.
-	static readonly string[] Hidden = { "winScreen", "cWinScreen", "BuyConfirm", "RankupPopup", "fade", "CollectionCheck", "JackpotSelect", "JackpotEnded", "JackpotStarting",
+	static readonly string[] Hidden = { "winScreen", "cWinScreen", "BuyConfirm", "ShopBuy", "RankupPopup", "fade", "CollectionCheck", "JackpotSelect", "JackpotEnded", "JackpotStarting",
 		"co_Confirm", "co_CSelect", "CoinflipMain", "InventoryDetails" };
 
 	static Dictionary<string, string> Within(params (string parent, string children)[] list) =>
@@ -135,8 +144,9 @@ public class GameHost
 	public GameObject Make(string name, Transform parent)
 	{
 		bool named = parent == null;
-		if (named && name.EndsWith("Gray") && !Named.ContainsKey(name.Substring(0, name.Length - 4)))
-			Make(name.Substring(0, name.Length - 4), null);
+		if (named && name.EndsWith("Gray")) // a cover is made after what it lies over, so that it takes the tap
+			foreach (string under in Covers.Where(c => c.Value == name).Select(c => c.Key).DefaultIfEmpty(name.Substring(0, name.Length - 4)))
+				if (!Named.ContainsKey(under)) Make(under, null);
 		if (named && (Parents.TryGetValue(name, out string p) || name.EndsWith("Gray") && Parents.TryGetValue(name.Substring(0, name.Length - 4), out p)))
 			parent = (Named.TryGetValue(p, out GameObject pg) ? pg : Make(p, null)).transform;
 		var go = new GameObject(name);
@@ -211,7 +221,8 @@ public class GameHost
 		var box = target.GetComponent<BoxCollider2D>();
 		Vector3 p = target.transform.position;
 		var world = new Vector3(p.x + box.offset.x, p.y + box.offset.y, p.z);
-		if (Named.TryGetValue(target.name + "Gray", out GameObject gray)) {
+		string cover = Covers.TryGetValue(target.name, out string c) ? c : Covers.ContainsValue(target.name + "Gray") ? "" : target.name + "Gray";
+		if (Named.TryGetValue(cover, out GameObject gray)) {
 			Vector3 g = gray.transform.position;
 			gray.GetComponent<BoxCollider2D>().offset = new Vector2(world.x - g.x, world.y - g.y);
 		}

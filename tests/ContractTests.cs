@@ -71,7 +71,7 @@ public class ContractTests
 	[Fact]
 	public void AContractWhoseCollectionHasNoHigherRarityConsumesNothing()
 	{
-		var p = new Play().Do("tap ShopButton");
+		var p = new Play().Do("tap ShopButton", "tap SpecialLabel");
 		Buy(p, "shopsouvenir5", 183, "quality0", 10);   // rarity 3 of collection 5
 		// No skin of the data lacks a higher rarity in its collection: take collection 5's rarity 4 out of it.
 		p.Items.WeaponsDatabase[184].collection = -1;

@@ -38,7 +38,7 @@ public class RouletteTests
 	[Fact]
 	public void TypedChipIsTakenClampedAndBadTextPutBack()
 	{
-		var p = Open().Do("tap Roulette100", "tap RouletteBet", "type 250");
+		var p = Open().Do("tap RouletteBet", "type 250");
 		Assert.Equal("250", p.Text("RouletteBetText"));
 		p.Do("type abc");
 		Assert.Equal("250", p.Text("RouletteBetText"));
@@ -47,6 +47,17 @@ public class RouletteTests
 		Assert.Equal("1,000", p.Text("RouletteBetText"));
 		p.Do("type 300", "done", "type 40");
 		Assert.Equal("300", p.Text("RouletteBetText"));
+	}
+
+	[Fact]
+	public void GreyCoversKeepASpinFromStartingUnstakedTwiceOrBeingLeft()
+	{
+		var p = Open().Do("tap RouletteSpinButton", "wait 10");
+		Assert.Equal(0, p.Save.s_totalRoulette);
+		p.Do("tap Roulette100", "tap RouletteRedButton", "tap RouletteSpinButton", "wait 1", "tap RouletteSpinButton", "tap RouletteBackButton", "wait 10");
+		Assert.Equal(1, p.Save.s_totalRoulette);
+		Assert.Contains(p.Save.p_currentGem, new[] { 900, 1100 });
+		Assert.True(p.Active("RouletteMain"));
 	}
 
 	[Fact]
