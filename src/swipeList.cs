@@ -29,7 +29,9 @@ public class swipeList : MonoBehaviour
 		// Knives are grouped by weapon name; the unpriced placeholders that cases show for their knife are left out.
 		lists = (type == 0 ? db.Where(w => w.crate >= 0).GroupBy(w => w.crate.ToString("D3")) : db.Where(w => w.quality == 6 && w.type == 7 && price[w.id].p_price.Any(x => x > 0)).GroupBy(w => w.name.Substring(0, w.name.IndexOf(" |"))))
 			.OrderBy(g => g.Key).Select(g => g.OrderByDescending(w => w.quality).ToList()).ToList();
-		top = Mathf.Clamp(a, 0, Mathf.Max(0, lists.Count - 1));
+		// A list starts at a page's first entry, so a swipe up on the last page stays on it.
+		int n = CollectionTiles.transform.childCount;
+		top = Mathf.Clamp(a, 0, Mathf.Max(0, lists.Count - 1) / n * n);
 		int i = top;
 		foreach (Transform tile in CollectionTiles.transform)
 		{
@@ -105,10 +107,7 @@ public class swipeList : MonoBehaviour
 		float swipe = p.y - touchStart.y;
 		if (Mathf.Abs(swipe) > 1f)
 		{
-			// A swipe up on the last page stays on it.
-			int next = top + (swipe > 0 ? 1 : -1) * CollectionTiles.transform.childCount;
-			if (next < lists.Count)
-				ChangeList(CollectionType, next, -1);
+			ChangeList(CollectionType, top + (swipe > 0 ? 1 : -1) * CollectionTiles.transform.childCount, -1);
 			return;
 		}
 		RaycastHit2D hit = Physics2D.Raycast(p, Vector2.zero);
