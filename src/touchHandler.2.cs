@@ -585,8 +585,6 @@ public partial class touchHandler : MonoBehaviour
 	{
 		ShopSkinBalanceNumber.text = sScript.p_currentGem.ToString("N0");
 		ShopSkinBalanceGem.transform.localPosition = new Vector3(0.053466f + RouletteFont30.GetTextWidth(sScript.p_currentGem.ToString("N0")) / 2f, -3.005f, 0f);
-		// Each shop page shows 12 tiles; tiles past the end of ShopItemList are hidden.
-		int num = ShopSkinPage * 12;
 		if (ShopSkinPage < 0)
 		{
 			ShopSkinPage = 0;
@@ -611,6 +609,8 @@ public partial class touchHandler : MonoBehaviour
 		{
 			ChangeShopPageRight.SetActive(value: true);
 		}
+		// Each shop page shows 12 tiles; tiles past the end of ShopItemList are hidden.
+		int num = ShopSkinPage * 12;
 		foreach (Transform item in ShopSkinTiles.transform)
 		{
 			if (num < ShopItemList.Count())

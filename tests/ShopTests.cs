@@ -42,6 +42,13 @@ public class ShopTests
 		Assert.Equal(1, Tiles(p, "ShopSkinTiles"));
 		Assert.True(p.Active("ChangeShopPageLeft"));
 		Assert.False(p.Active("ChangeShopPageRight"));
+		// A page number out of range is clamped before the tiles are drawn.
+		p.Game.ShopSkinPage = -2;
+		p.Do("tap ChangeShopPageLeft");
+		Assert.Equal(12, Tiles(p, "ShopSkinTiles"));
+		p.Game.ShopSkinPage = 5;
+		p.Do("tap ChangeShopPageRight");
+		Assert.Equal(1, Tiles(p, "ShopSkinTiles"));
 	}
 
 	[Fact]
