@@ -123,7 +123,7 @@ public partial class touchHandler : MonoBehaviour {
 		upgrRewards.Add(new List<UpgraderSkin>());
 
 
-		if(u_SelectedSkinPrice <= 0){return;}
+		if(u_SelectedSkinPrice <= 0){rewardRnd = new int[] {-1, -1, -1, -1}; return;}
 		//All possible skins that will show if the user wants to upgrade.
 
 		for(var i = 0; i < pricez.PricesDatabase.Count; i++){
