@@ -294,7 +294,7 @@ public partial class touchHandler : MonoBehaviour {
 
 	public void u_RefreshFakeTimer()
 	{
-		u_RefreshTimer = DOTween.To(() => refreshTime, x => refreshTime = x, refreshTime - 1, 1.0f).SetEase(Ease.Linear).OnUpdate(u_RefreshTimerUpdate).OnComplete(u_RefreshTimerComplete);
+		u_RefreshTimer = DOTween.To(() => refreshTime, x => refreshTime = x, 0, refreshTime).SetEase(Ease.Linear).OnUpdate(u_RefreshTimerUpdate).OnComplete(u_RefreshTimerComplete);
 			
 	}
 	void u_RefreshTimerUpdate()
