@@ -33,6 +33,9 @@ public class winScript : MonoBehaviour
 		winFooter.transform.DOLocalMoveX(0, 0.8f).SetEase(Ease.OutCubic);
 		
 		winWorn.transform.DOLocalMoveX(0, 0.8f).SetEase(Ease.OutCubic);
+		// The last showing's endless turns are killed first, so they don't stack up.
+		smallSeal.transform.DOKill();
+		bigSeal.transform.DOKill();
 		// 36000° over 1500 s is 24°/s. The big seal turns the other way at 36000 / 1800 = 20°/s.
 		smallSeal.transform.DORotate(new Vector3(0, 0, 36000), 1500, RotateMode.WorldAxisAdd).SetLoops(-1);
 		bigSeal.transform.DORotate(new Vector3(0, 0, -36000), 1800, RotateMode.WorldAxisAdd).SetLoops(-1);

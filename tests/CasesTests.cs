@@ -1,3 +1,4 @@
+using DG.Tweening;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -82,6 +83,14 @@ public class CasesTests
 		p.Do("wait 0.5", "tap startButton");
 		Assert.False(p.Active("winScreen"));
 		Assert.Equal(1, p.Save.s_totalCase);
+	}
+
+	[Fact]
+	public void EachShowingOfTheWinLeavesOneEndlessTurnPerSeal()
+	{
+		var p = new Play().Do(Pick("case1")).Do(Spin).Do("tap startButton", "wait 1").Do(Spin).Do("wait 1");
+		Assert.Equal(1, p.Host.Named["smallSeal"].transform.DOKill());
+		Assert.Equal(1, p.Host.Named["bigSeal"].transform.DOKill());
 	}
 
 	[Fact]
