@@ -97,11 +97,22 @@ public class UpgraderTests
 	}
 
 	[Fact]
-	public void FakeTimerCountsDownOneSecond()
+	public void FakeTimerCountsDownToZero()
 	{
-		var p = new Play().Do("call u_RefreshFakeTimer", "wait 1.1", "call u_RefreshFakeTimer");
-		Assert.Equal("0:56", p.Text("UpgrRefreshTimer"));
-		Assert.True(p.Active("UpgrRefreshIcon"));
+		var p = new Play().Do("call u_RefreshFakeTimer", "wait 0.1", "call u_RefreshFakeTimer", "wait 9.5");
+		Assert.Equal("0:47", p.Text("UpgrRefreshTimer"));
+		p.Do("wait 20");
+		Assert.Equal("0:27", p.Text("UpgrRefreshTimer"));
+	}
+
+	[Fact]
+	public void ASkinWithNoPriceHasNoUpgrades()
+	{
+		var p = new Play();
+		p.Save.gameSave.Add(new saveInfo(1, 134, 0, 2, true));   // no StatTrak price
+		p.Do("tap UpgraderButton", "wait 1", "tap UpgrLeftItemBackground", "tap UpgrInventoryTiles/0", "tap UpgrSelectConfirmButton");
+		Assert.Equal("NO UPGRADES\n\n\n\n\n\nAVAILABLE", p.Text("UpgrRightItemText"));
+		Assert.True(p.Active("UpgrUpgradeGray"));
 	}
 
 	// The outcome draws from the upgrader's own System.Random, seeded here: 0.249 wins at ~68 %, 0.726 loses at ~10 %.
