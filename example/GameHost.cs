@@ -98,7 +98,7 @@ public class GameHost
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
 		cam.transform.position = new Vector3(0, 0, -10);
-		Game = (touchHandler)Make("touchHandler", null).GetComponent<touchHandler>();
+		Game = Make("touchHandler", null).GetComponent<touchHandler>();
 		while (Fill()) { }
 		EngineHost.Boot();
 		Frame();
