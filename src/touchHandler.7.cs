@@ -48,7 +48,7 @@ public partial class touchHandler : MonoBehaviour
 
         if (keyboardOnBet)
         {
-            int num = 0;
+            int parsedBet = 0;
             // An empty field becomes "0" so it parses as a zero bet instead of failing.
             if (nicknamekeyboard.text.Length <= 0)
             {
@@ -56,7 +56,7 @@ public partial class touchHandler : MonoBehaviour
             }
             // The first TryParse only tests the text. Text that is not a number, or is out of int
             // range such as "99999999999", fails, and the field is put back to the last valid bet.
-            if (Int32.TryParse(nicknamekeyboard.text, out num))
+            if (Int32.TryParse(nicknamekeyboard.text, out parsedBet))
             {
                 Int32.TryParse(nicknamekeyboard.text, out currentBet);
             } else
@@ -287,8 +287,7 @@ public partial class touchHandler : MonoBehaviour
                     {
                         bclick1.Play();
                         // Avatar tiles are named with the avatar id itself, not a list index.
-                        int id = Int32.Parse(hit.transform.gameObject.name);
-                        sScript.p_currentAvatar = id;
+                        sScript.p_currentAvatar = Int32.Parse(hit.transform.gameObject.name);
                         RefreshAvatars();
                     }
                     //inventory
@@ -335,26 +334,26 @@ public partial class touchHandler : MonoBehaviour
                             TypeText.text = "n/a";
                         }
                         ItemStripe.color = RarityColors[itemz.WeaponsDatabase[item.id].quality];
-                        int price = 0;
+                        int priceOffset = 0;
                         if (item.stattrak)
                         {
-                            price = 5;
+                            priceOffset = 5;
                         }
                         // p_price holds ten prices per item, with the wear order reversed. Index =
                         // (5 if StatTrak) + 4 - worn. So Factory New (worn 0) is index 4,
                         // Battle-Scarred (worn 4) is index 0, and StatTrak uses 5..9. Example:
                         // StatTrak Field-Tested (worn 2) is 5 + 4 - 2 = 7. Zero or negative means
                         // there is no price.
-                        if (pricez.PricesDatabase[item.id].p_price[price + 4 - item.worn] > 0)
+                        if (pricez.PricesDatabase[item.id].p_price[priceOffset + 4 - item.worn] > 0)
                         {
-                            PriceText.text = "$" + pricez.PricesDatabase[item.id].p_price[price + 4 - item.worn].ToString("F");
+                            PriceText.text = "$" + pricez.PricesDatabase[item.id].p_price[priceOffset + 4 - item.worn].ToString("F");
                         } else
                         {
                             PriceText.text = "n/a";
                         }
                         // Selling is offered only at $0.10 or more, which is the lowest price that
                         // turns into at least one gem after the ×10 truncation.
-                        if (pricez.PricesDatabase[item.id].p_price[price + 4 - item.worn] >= 0.10)
+                        if (pricez.PricesDatabase[item.id].p_price[priceOffset + 4 - item.worn] >= 0.10)
                         {
                             InvSellCantSell.SetActive(false);
                             InvSellGray.SetActive(false);
@@ -364,7 +363,7 @@ public partial class touchHandler : MonoBehaviour
                             // Sell value in gems is the dollar price × 10, truncated. Example:
                             // $1.27 → 12.7 → 12 gems. Stored in currentItemGemPrice, which the
                             // sell button checks for > 0.
-                            currentItemGemPrice = (int)(pricez.PricesDatabase[item.id].p_price[price + 4 - item.worn] * 10);
+                            currentItemGemPrice = (int)(pricez.PricesDatabase[item.id].p_price[priceOffset + 4 - item.worn] * 10);
                             InvSellNumber.text = currentItemGemPrice.ToString("N0");
                             // The text is centred, so the gem icon goes half the text width plus
                             // 0.01 to the right of centre, just past the last digit. The width is
@@ -815,7 +814,7 @@ public partial class touchHandler : MonoBehaviour
                     {
                         bclick1.Play();
                         // Confirming with nothing typed leaves the current name as it is. The
-                        // return ends Update, and since touch handling is the last block, nothing
+                        // return ends inputz, and since touch handling is the last block, nothing
                         // else is skipped.
                         if (nicknametemp.Length == 0)
                         {
@@ -1165,15 +1164,15 @@ public partial class touchHandler : MonoBehaviour
                         if (currentItemGemPrice > 0)
                         {
                             saveInfo item = sScript.gameSave.Single(r => r.uniqueid == selectedItem);
-                            int price = 0;
+                            int priceOffset = 0;
                             if (item.stattrak)
                             {
-                                price = 5;
+                                priceOffset = 5;
                             }
-                            if (pricez.PricesDatabase[item.id].p_price[price + 4 - item.worn] > 0)
+                            if (pricez.PricesDatabase[item.id].p_price[priceOffset + 4 - item.worn] > 0)
                             {
                                 sell1.Play();
-                                sScript.p_currentGem += (int)(pricez.PricesDatabase[item.id].p_price[price + 4 - item.worn] * 10);
+                                sScript.p_currentGem += (int)(pricez.PricesDatabase[item.id].p_price[priceOffset + 4 - item.worn] * 10);
                                 // The sale removes the item and credits the gems. Save, refresh
                                 // and closing the details run whether or not the inner price check
                                 // passed.
@@ -1230,8 +1229,7 @@ public partial class touchHandler : MonoBehaviour
                         jackpotScript.activateJackpot(false);
                         jackpotScript.UpdateButtons();
                         jackpotScript.UpdateList();
-                        SpriteRenderer sr = jackpotScript.JackpotStar2.GetComponent<SpriteRenderer>();
-                        sr.color = new Color32(12, 9, 10, 255);
+                        jackpotScript.JackpotStar2.GetComponent<SpriteRenderer>().color = new Color32(12, 9, 10, 255);
                         jackpotScript.JackpotSkinsAmount.text = "0/50";
                         jackpotScript.JackpotChance.text = "Chance: 0%";
                         jackpotScript.JackpotTotalPrice.text = "Total: $0.00";
@@ -1927,8 +1925,8 @@ public partial class touchHandler : MonoBehaviour
 
                             // Random wear from 0 to 4 (Factory New to Battle-Scarred). It is used
                             // both for the new save entry and for the price index below.
-                            int rnd3 = UnityEngine.Random.Range(0, 5);
-                            AddSkin(new saveInfo(sScript.openedCases, ResList[rnd].id, ResList[rnd].quality, rnd3, contractStatTrak));
+                            int worn = UnityEngine.Random.Range(0, 5);
+                            AddSkin(new saveInfo(sScript.openedCases, ResList[rnd].id, ResList[rnd].quality, worn, contractStatTrak));
                             // The new skin is added first, then each of the ten inputs is looked
                             // up and removed from gameSave, and everything is saved in one call.
                             // The win screen below only reads from ResList and the databases, not
@@ -1942,40 +1940,40 @@ public partial class touchHandler : MonoBehaviour
                             csmallSeal.SetActive(true);
                             cbigSeal.SetActive(true);
                             cwinPic.GetComponent<SpriteRenderer>().sprite = dictSprites[itemz.WeaponsDatabase[ResList[rnd].id].sprite];
-                            int price = 0;
+                            int priceOffset = 0;
                             if (!contractStatTrak)
                             {
                                 cwinFooter.GetComponent<TextMesh>().text = itemz.WeaponsDatabase[ResList[rnd].id].name;
                                 cwinFooterShadow.GetComponent<TextMesh>().text = itemz.WeaponsDatabase[ResList[rnd].id].name;
-                                price = 0;
+                                priceOffset = 0;
                             } else
                             {
                                 string dname = "StatTrak™ " + itemz.WeaponsDatabase[ResList[rnd].id].name;
                                 cwinFooter.GetComponent<TextMesh>().text = dname;
                                 cwinFooterShadow.GetComponent<TextMesh>().text = dname;
-                                price = 5;
+                                priceOffset = 5;
                             }
-                            if (rnd3 == 0)
+                            if (worn == 0)
                             {
                                 cwinWorn.GetComponent<TextMesh>().text = "Factory New";
                                 cwinWornShadow.GetComponent<TextMesh>().text = "Factory New";
                             }
-                            else if (rnd3 == 1)
+                            else if (worn == 1)
                             {
                                 cwinWorn.GetComponent<TextMesh>().text = "Minimal Wear";
                                 cwinWornShadow.GetComponent<TextMesh>().text = "Minimal Wear";
                             }
-                            else if (rnd3 == 2)
+                            else if (worn == 2)
                             {
                                 cwinWorn.GetComponent<TextMesh>().text = "Field-Tested";
                                 cwinWornShadow.GetComponent<TextMesh>().text = "Field-Tested";
                             }
-                            else if (rnd3 == 3)
+                            else if (worn == 3)
                             {
                                 cwinWorn.GetComponent<TextMesh>().text = "Well-Worn";
                                 cwinWornShadow.GetComponent<TextMesh>().text = "Well-Worn";
                             }
-                            else if (rnd3 == 4)
+                            else if (worn == 4)
                             {
                                 cwinWorn.GetComponent<TextMesh>().text = "Battle-Scarred";
                                 cwinWornShadow.GetComponent<TextMesh>().text = "Battle-Scarred";
@@ -1984,10 +1982,10 @@ public partial class touchHandler : MonoBehaviour
                             // StatTrak) + 4 - wear. For a non-StatTrak Well-Worn result (wear 3)
                             // that is p_price[1]. For a StatTrak Factory New result it is
                             // p_price[9]. A value of 0 or less shows "n/a" instead of a price.
-                            if (pricez.PricesDatabase[ResList[rnd].id].p_price[price + 4 - rnd3] > 0)
+                            if (pricez.PricesDatabase[ResList[rnd].id].p_price[priceOffset + 4 - worn] > 0)
                             {
-                                cwinWorn.GetComponent<TextMesh>().text += " - $" + pricez.PricesDatabase[ResList[rnd].id].p_price[price + 4 - rnd3].ToString("F");
-                                cwinWornShadow.GetComponent<TextMesh>().text += " - $" + pricez.PricesDatabase[ResList[rnd].id].p_price[price + 4 - rnd3].ToString("F");
+                                cwinWorn.GetComponent<TextMesh>().text += " - $" + pricez.PricesDatabase[ResList[rnd].id].p_price[priceOffset + 4 - worn].ToString("F");
+                                cwinWornShadow.GetComponent<TextMesh>().text += " - $" + pricez.PricesDatabase[ResList[rnd].id].p_price[priceOffset + 4 - worn].ToString("F");
                             }
                             else
                             {
@@ -2084,7 +2082,7 @@ public partial class touchHandler : MonoBehaviour
                         {
                             // Each selected item's price comes from the same p_price index as
                             // elsewhere: (5 if StatTrak) + 4 - worn.
-                            jackpotScript.JackpotList.Add(new JackpotSkin(contractSelectedItems[i].uniqueid, (int)contractSelectedItems[i].id, contractSelectedItems[i].worn, pricez.PricesDatabase[contractSelectedItems[i].id].p_price[(contractSelectedItems[i].stattrak == true ? 5 : 0) + 4 - contractSelectedItems[i].worn], contractSelectedItems[i].stattrak));
+                            jackpotScript.JackpotList.Add(new JackpotSkin(contractSelectedItems[i].uniqueid, contractSelectedItems[i].id, contractSelectedItems[i].worn, pricez.PricesDatabase[contractSelectedItems[i].id].p_price[(contractSelectedItems[i].stattrak == true ? 5 : 0) + 4 - contractSelectedItems[i].worn], contractSelectedItems[i].stattrak));
                         }
                         // The pot list is kept sorted by price, highest first.
                         jackpotScript.JackpotList = jackpotScript.JackpotList.OrderByDescending(o => o.price).ToList();
@@ -2121,8 +2119,7 @@ public partial class touchHandler : MonoBehaviour
                         ShopMenu.SetActive(false);
                         CollectionPage.SetActive(false);
                         RouletteMain.SetActive(false);
-                        // Turning each icon renderer off and on again runs Unity's
-                        // OnDisable/OnEnable for it.
+                        // Each icon renderer is switched off and on again.
                         for (int XiX = 0; XiX < itemsamount; XiX++)
                         {
                             itemIconPic[XiX].enabled = false;
@@ -2491,7 +2488,7 @@ public partial class touchHandler : MonoBehaviour
                         // Assigns rather than adds: 50 points per quality step of the bought item,
                         // e.g. 200 for quality 4.
                         sScript.p_shopXP = itemz.WeaponsDatabase[currentShopBuySkin].quality * 50;
-                        AddSkin(new saveInfo(sScript.openedCases, currentShopBuySkin, (int)itemz.WeaponsDatabase[currentShopBuySkin].quality, currentShopBuyQuality, statTrack));
+                        AddSkin(new saveInfo(sScript.openedCases, currentShopBuySkin, itemz.WeaponsDatabase[currentShopBuySkin].quality, currentShopBuyQuality, statTrack));
                         sScript.Save();
 
                         WeaponsLabel.color = new Color32(255, 255, 255, 255);
@@ -3388,7 +3385,7 @@ public partial class touchHandler : MonoBehaviour
                             dropStrip.transform.localPosition = new Vector3(-2.49f, 0, 0);
                             foreach (Transform child in dropStrip.transform)
                             {
-                                List<int> list2 = new List<int>();
+                                List<int> qualityIds = new List<int>();
                                 // Each tile on the strip gets its own roll from 0 to 99999, so
                                 // chances[] is read as parts per 100000. The else-if ladder
                                 // compares the roll against running sums: chances[0], then
@@ -3406,34 +3403,34 @@ public partial class touchHandler : MonoBehaviour
                                     {
                                         if (list[i].quality == 0)
                                         {
-                                            list2.Add(list[i].id);
+                                            qualityIds.Add(list[i].id);
                                         }
                                     }
                                     // Range(0, Count) on ints has an exclusive upper bound, so j
                                     // runs from 0 to Count-1. Any quality with a non-zero share in
                                     // chances[] needs at least one entry of that quality in list.
-                                    // Otherwise list2 is empty, Range returns 0 and list2[0]
+                                    // Otherwise qualityIds is empty, Range returns 0 and qualityIds[0]
                                     // throws. The same holds for every branch of this ladder.
-                                    int j = UnityEngine.Random.Range(0, list2.Count);
-                                    setItemIcon(child.gameObject, list2[j]);
+                                    int j = UnityEngine.Random.Range(0, qualityIds.Count);
+                                    setItemIcon(child.gameObject, qualityIds[j]);
                                     // The tile's object name is replaced with the rolled item id,
                                     // so later code can read the drawn item back from the name.
                                     // The check for "740" below depends on this.
-                                    child.gameObject.name = list2[j].ToString();
-                                    list2.Clear();
+                                    child.gameObject.name = qualityIds[j].ToString();
+                                    qualityIds.Clear();
                                 } else if (rnd < (chances[0] + chances[1]))
                                 {
                                     for (int i = 0; i < list.Count; i++)
                                     {
                                         if (list[i].quality == 1)
                                         {
-                                            list2.Add(list[i].id);
+                                            qualityIds.Add(list[i].id);
                                         }
                                     }
-                                    int j = UnityEngine.Random.Range(0, list2.Count);
-                                    setItemIcon(child.gameObject, list2[j]);
-                                    child.gameObject.name = list2[j].ToString();
-                                    list2.Clear();
+                                    int j = UnityEngine.Random.Range(0, qualityIds.Count);
+                                    setItemIcon(child.gameObject, qualityIds[j]);
+                                    child.gameObject.name = qualityIds[j].ToString();
+                                    qualityIds.Clear();
                                 }
                                 else if (rnd < (chances[0] + chances[1] + chances[2]))
                                 {
@@ -3441,13 +3438,13 @@ public partial class touchHandler : MonoBehaviour
                                     {
                                         if (list[i].quality == 2)
                                         {
-                                            list2.Add(list[i].id);
+                                            qualityIds.Add(list[i].id);
                                         }
                                     }
-                                    int j = UnityEngine.Random.Range(0, list2.Count);
-                                    setItemIcon(child.gameObject, list2[j]);
-                                    child.gameObject.name = list2[j].ToString();
-                                    list2.Clear();
+                                    int j = UnityEngine.Random.Range(0, qualityIds.Count);
+                                    setItemIcon(child.gameObject, qualityIds[j]);
+                                    child.gameObject.name = qualityIds[j].ToString();
+                                    qualityIds.Clear();
                                 }
                                 else if (rnd < (chances[0] + chances[1] + chances[2] + chances[3]))
                                 {
@@ -3455,13 +3452,13 @@ public partial class touchHandler : MonoBehaviour
                                     {
                                         if (list[i].quality == 3)
                                         {
-                                            list2.Add(list[i].id);
+                                            qualityIds.Add(list[i].id);
                                         }
                                     }
-                                    int j = UnityEngine.Random.Range(0, list2.Count);
-                                    setItemIcon(child.gameObject, list2[j]);
-                                    child.gameObject.name = list2[j].ToString();
-                                    list2.Clear();
+                                    int j = UnityEngine.Random.Range(0, qualityIds.Count);
+                                    setItemIcon(child.gameObject, qualityIds[j]);
+                                    child.gameObject.name = qualityIds[j].ToString();
+                                    qualityIds.Clear();
                                 }
                                 else if (rnd < (chances[0] + chances[1] + chances[2] + chances[3] + chances[4]))
                                 {
@@ -3469,13 +3466,13 @@ public partial class touchHandler : MonoBehaviour
                                     {
                                         if (list[i].quality == 4)
                                         {
-                                            list2.Add(list[i].id);
+                                            qualityIds.Add(list[i].id);
                                         }
                                     }
-                                    int j = UnityEngine.Random.Range(0, list2.Count);
-                                    setItemIcon(child.gameObject, list2[j]);
-                                    child.gameObject.name = list2[j].ToString();
-                                    list2.Clear();
+                                    int j = UnityEngine.Random.Range(0, qualityIds.Count);
+                                    setItemIcon(child.gameObject, qualityIds[j]);
+                                    child.gameObject.name = qualityIds[j].ToString();
+                                    qualityIds.Clear();
                                 }
                                 else if (rnd < (chances[0] + chances[1] + chances[2] + chances[3] + chances[4] + chances[5]))
                                 {
@@ -3483,13 +3480,13 @@ public partial class touchHandler : MonoBehaviour
                                     {
                                         if (list[i].quality == 5)
                                         {
-                                            list2.Add(list[i].id);
+                                            qualityIds.Add(list[i].id);
                                         }
                                     }
-                                    int j = UnityEngine.Random.Range(0, list2.Count);
-                                    setItemIcon(child.gameObject, list2[j]);
-                                    child.gameObject.name = list2[j].ToString();
-                                    list2.Clear();
+                                    int j = UnityEngine.Random.Range(0, qualityIds.Count);
+                                    setItemIcon(child.gameObject, qualityIds[j]);
+                                    child.gameObject.name = qualityIds[j].ToString();
+                                    qualityIds.Clear();
                                 }
                                 else if (rnd < (chances[0] + chances[1] + chances[2] + chances[3] + chances[4] + chances[5] + chances[6]))
                                 {
@@ -3497,13 +3494,13 @@ public partial class touchHandler : MonoBehaviour
                                     {
                                         if (list[i].quality == 6)
                                         {
-                                            list2.Add(list[i].id);
+                                            qualityIds.Add(list[i].id);
                                         }
                                     }
-                                    int j = UnityEngine.Random.Range(0, list2.Count);
-                                    setItemIcon(child.gameObject, list2[j]);
-                                    child.gameObject.name = list2[j].ToString();
-                                    list2.Clear();
+                                    int j = UnityEngine.Random.Range(0, qualityIds.Count);
+                                    setItemIcon(child.gameObject, qualityIds[j]);
+                                    child.gameObject.name = qualityIds[j].ToString();
+                                    qualityIds.Clear();
                                 }
                                 // Each tile has its own 85-in-1000 (8.5%) chance to be labelled
                                 // StatTrak. Item id 740 never gets the label. The id is compared
@@ -3568,8 +3565,7 @@ public partial class touchHandler : MonoBehaviour
                             // frame on.
                             spinning = false;
                             refreshInventory();
-                            // Turning each icon renderer off and on again runs Unity's
-                            // OnDisable/OnEnable for it. The same is done on the CasesText tab.
+                            // Each icon renderer is switched off and on again, as on the CasesText tab.
                             for (int XX = 0; XX < itemsamount; XX++)
                             {
                                 itemIconPic[XX].enabled = false;
