@@ -176,16 +176,16 @@ public partial class touchHandler : MonoBehaviour
 		// next unused openedCases value as its uniqueid.
 		sScript.openedCases++;
 		sScript.gameSave.Add(new saveInfo(sScript.openedCases, skin.id, skin.quality, skin.worn, skin.stattrak));
-		int num = 4;
+		int slot = 4;
 		if (skin.stattrak)
 		{
-			num += 5;
+			slot += 5;
 		}
-		num -= skin.worn;
+		slot -= skin.worn;
 		// The flag index packs wear and StatTrak into 15 slots per skin id: plain wear 0..4 maps
 		// to slots 4..0 and StatTrak maps to 9..5. For example, id 3 with worn 1 and StatTrak
 		// gives 3*15 + 8 = 53.
-		sScript.p_collectionItemsz[skin.id * 15 + num] = true;
+		sScript.p_collectionItemsz[skin.id * 15 + slot] = true;
 		sScript.Save();
 	}
 
@@ -197,13 +197,13 @@ public partial class touchHandler : MonoBehaviour
 	{
 		sScript.openedCases++;
 		sScript.gameSave.Add(new saveInfo(sScript.openedCases, skin.id, skin.quality, skin.worn, skin.stattrak));
-		int num = 4;
+		int slot = 4;
 		if (skin.stattrak)
 		{
-			num += 5;
+			slot += 5;
 		}
-		num -= skin.worn;
-		sScript.p_collectionItemsz[skin.id * 15 + num] = true;
+		slot -= skin.worn;
+		sScript.p_collectionItemsz[skin.id * 15 + slot] = true;
 	}
 
 	private void RouletteRefresh2()
@@ -355,26 +355,25 @@ public partial class touchHandler : MonoBehaviour
 	private void RouletteFinish(int number)
 	{
 		sScript.s_totalRoulette++;
-		Vector3 localPosition = RouletteWheel.transform.localPosition;
-		RouletteWheel.transform.localPosition = new Vector3(localPosition.x + 28.8449f, 3.773f, 0f);
+		RouletteWheel.transform.localPosition = new Vector3(RouletteWheel.transform.localPosition.x + 28.8449f, 3.773f, 0f);
 		// Newest result goes first; RouletteRefresh2 trims the list back to 9 entries.
 		RouletteLastBetList.Insert(0, number);
-		int num = 0;
-		int num2 = 0;
+		int net = 0;
+		int emissionRate = 0;
 		// Recomputes the same net result as RoulettePreFinish for display, XP and stats only; the
 		// balance was already changed there and must not be changed again here.
-		num -= lockedBetBlack + lockedBetGreen + lockedBetRed;
+		net -= lockedBetBlack + lockedBetGreen + lockedBetRed;
 		if (number == 0)
 		{
-			num += lockedBetGreen * 14;
+			net += lockedBetGreen * 14;
 		}
 		if (number >= 1 && number <= 7)
 		{
-			num += lockedBetRed * 2;
+			net += lockedBetRed * 2;
 		}
 		if (number >= 8 && number <= 14)
 		{
-			num += lockedBetBlack * 2;
+			net += lockedBetBlack * 2;
 		}
 		// Locked bets are cleared only after the net has been computed from them.
 		lockedBetRed = 0;
@@ -393,24 +392,24 @@ public partial class touchHandler : MonoBehaviour
 			currentBet = sScript.p_currentGem;
 		}
 		rouletteSpinning = false;
-		if (num < 0)
+		if (net < 0)
 		{
 			lose1.Play();
 			// Integer ceiling of the loss over 66, capped at 15 XP. For example, a loss of 100
 			// gives (100+65)/66 = 2.
-			int num3 = (Mathf.Abs(num) + 65) / 66;
-			if (num3 > 15)
+			int xp = (Mathf.Abs(net) + 65) / 66;
+			if (xp > 15)
 			{
-				num3 = 15;
+				xp = 15;
 			}
-			AddXP(num3);
-			// num is negative here, so subtracting it adds the size of the loss to the lifetime
+			AddXP(xp);
+			// net is negative here, so subtracting it adds the size of the loss to the lifetime
 			// total.
-			sScript.s_totalRoulettelost -= num;
+			sScript.s_totalRoulettelost -= net;
 			rouletteResultState = 1;
 			RouletteResultText.text = "<color=#C11B1BFF>You lose!</color>\n";
-			RouletteResultNumber.text = num.ToString("N0");
-			RouletteResultGem.transform.localPosition = new Vector3(-0.032f + RouletteFont40.GetTextWidth("-" + num.ToString("N0")), -0.2589986f, 0f);
+			RouletteResultNumber.text = net.ToString("N0");
+			RouletteResultGem.transform.localPosition = new Vector3(-0.032f + RouletteFont40.GetTextWidth("-" + net.ToString("N0")), -0.2589986f, 0f);
 			RouletteResult.gameObject.SetActive(true);
 			RouletteResultFade.color = new Color32(31, 38, 45, byte.MaxValue);
 			RouletteResultFade.gameObject.SetActive(true);
@@ -422,29 +421,29 @@ public partial class touchHandler : MonoBehaviour
 		}
 		else
 		{
-			sScript.s_totalRouletteearn += num;
+			sScript.s_totalRouletteearn += net;
 			// Integer ceiling of the gain over 33, capped at 15 XP. For example, a gain of 100
 			// gives 132/33 = 4.
-			int num4 = (Mathf.Abs(num) + 32) / 33;
-			if (num4 > 15)
+			int xp = (Mathf.Abs(net) + 32) / 33;
+			if (xp > 15)
 			{
-				num4 = 15;
+				xp = 15;
 			}
-			AddXP(num4);
-			if (num < 50)
+			AddXP(xp);
+			if (net < 50)
 			{
 				unbox2.GetComponent<AudioSource>().Play();
 			}
-			else if (num < 200)
+			else if (net < 200)
 			{
 				unbox3.GetComponent<AudioSource>().Play();
 			}
-			else if (num < 500)
+			else if (net < 500)
 			{
 				unbox4.GetComponent<AudioSource>().Play();
 				PlayBragSound();
 			}
-			else if (num < 1500)
+			else if (net < 1500)
 			{
 				unbox5.GetComponent<AudioSource>().Play();
 				PlayBragSound();
@@ -456,15 +455,15 @@ public partial class touchHandler : MonoBehaviour
 			}
 			// Flying gem emission rate grows with the win and is capped at 60. For example, +500
 			// gives 1 + 10 = 11.
-			num2 = 1 + num / 50;
-			if (num2 > 60)
+			emissionRate = 1 + net / 50;
+			if (emissionRate > 60)
 			{
-				num2 = 60;
+				emissionRate = 60;
 			}
 			rouletteResultState = 2;
 			RouletteResultText.text = "<color=#4FB82AFF>You win!</color>\n";
-			RouletteResultNumber.text = "+" + num.ToString("N0");
-			RouletteResultGem.transform.localPosition = new Vector3(-0.032f + RouletteFont40.GetTextWidth("+" + num.ToString("N0")), -0.2589986f, 0f);
+			RouletteResultNumber.text = "+" + net.ToString("N0");
+			RouletteResultGem.transform.localPosition = new Vector3(-0.032f + RouletteFont40.GetTextWidth("+" + net.ToString("N0")), -0.2589986f, 0f);
 			RouletteResult.gameObject.SetActive(true);
 			RouletteResultFade.color = new Color32(31, 38, 45, byte.MaxValue);
 			RouletteResult.transform.localPosition = new Vector3(-1.67f, -2.08f, 0f);
@@ -474,7 +473,7 @@ public partial class touchHandler : MonoBehaviour
 			RouletteResult.transform.DOLocalMoveX(0f, 1f).SetEase(Ease.OutCubic);
 			RouletteResult.transform.DOLocalRotate(new Vector3(0f, 0f, 0f), 1f).SetEase(Ease.OutCubic);
 			ParticleSystem.EmissionModule emission = RouletteFlyingGemsEmission;
-			emission.rateOverTime = new ParticleSystem.MinMaxCurve(num2);
+			emission.rateOverTime = new ParticleSystem.MinMaxCurve(emissionRate);
 			RouletteFlyingGems.gameObject.SetActive(true);
 			int xzy = 0;
 			// This dummy int tween serves only as a 6 second timer that hides the particles
@@ -498,12 +497,12 @@ public partial class touchHandler : MonoBehaviour
 		{
 			// Gem cost is the price times 16, truncated, with a minimum of 50. For example, 1.5
 			// gives 24, so the cost is 50; 10.0 gives 160.
-			int num = (int)(pricez.PricesDatabase[id].p_price[quality] * 16.0);
-			if (num < 50)
+			int cost = (int)(pricez.PricesDatabase[id].p_price[quality] * 16.0);
+			if (cost < 50)
 			{
-				num = 50;
+				cost = 50;
 			}
-			if (sScript.p_currentGem < num)
+			if (sScript.p_currentGem < cost)
 			{
 				no1.Play();
 				ShopBuySkinBalanceNumber.color = new Color32(byte.MaxValue, 0, 0, byte.MaxValue);
@@ -571,11 +570,11 @@ public partial class touchHandler : MonoBehaviour
 				{
 					BuyConfirmText.text += " (FN)";
 				}
-				BuyConfirmText.text = BuyConfirmText.text + "\nfor " + num.ToString("N0");
-				BuyConfirmTextGem.transform.localPosition = new Vector3(0.115932f + RouletteFont30.GetTextWidth("\nfor " + num.ToString("N0")) / 2f, 0.282f, 0f);
+				BuyConfirmText.text = BuyConfirmText.text + "\nfor " + cost.ToString("N0");
+				BuyConfirmTextGem.transform.localPosition = new Vector3(0.115932f + RouletteFont30.GetTextWidth("\nfor " + cost.ToString("N0")) / 2f, 0.282f, 0f);
 				BuyConfirmBalanceNumber.text = sScript.p_currentGem.ToString("N0");
-				BuyConfirmPriceNumber.text = "-" + num.ToString("N0");
-				BuyConfirmNewBalanceNumber.text = (sScript.p_currentGem - num).ToString("N0");
+				BuyConfirmPriceNumber.text = "-" + cost.ToString("N0");
+				BuyConfirmNewBalanceNumber.text = (sScript.p_currentGem - cost).ToString("N0");
 				BuyConfirm.SetActive(value: true);
 			}
 		}
@@ -610,20 +609,20 @@ public partial class touchHandler : MonoBehaviour
 			ChangeShopPageRight.SetActive(value: true);
 		}
 		// Each shop page shows 12 tiles; tiles past the end of ShopItemList are hidden.
-		int num = ShopSkinPage * 12;
-		foreach (Transform item in ShopSkinTiles.transform)
+		int index = ShopSkinPage * 12;
+		foreach (Transform tile in ShopSkinTiles.transform)
 		{
-			if (num < ShopItemList.Count())
+			if (index < ShopItemList.Count())
 			{
-				item.gameObject.name = ShopItemList[num].ToString();
-				setItemIcon(item.gameObject, ShopItemList[num]);
-				item.gameObject.SetActive(value: true);
+				tile.gameObject.name = ShopItemList[index].ToString();
+				setItemIcon(tile.gameObject, ShopItemList[index]);
+				tile.gameObject.SetActive(value: true);
 			}
 			else
 			{
-				item.gameObject.SetActive(value: false);
+				tile.gameObject.SetActive(value: false);
 			}
-			num++;
+			index++;
 		}
 	}
 
@@ -675,17 +674,17 @@ public partial class touchHandler : MonoBehaviour
 		cratescroll1 = cratescroll.GetComponent<AudioSource>();
 		crateselect1 = crateselect.GetComponent<AudioSource>();
 		pagescroll1 = pagescroll.GetComponent<AudioSource>();
-		int num = 0;
+		int picIndex = 0;
 		foreach (Transform item in possibledrops.transform)
 		{
-			foreach (Transform item2 in item)
+			foreach (Transform child in item)
 			{
-				if (item2.name == "itemPic")
+				if (child.name == "itemPic")
 				{
 					// itemIconPic holds 20 entries, so possibledrops must not contain more than 20
 					// itemPic children.
-					itemIconPic[num] = item2.GetComponent<SpriteRenderer>();
-					num++;
+					itemIconPic[picIndex] = child.GetComponent<SpriteRenderer>();
+					picIndex++;
 				}
 			}
 		}
@@ -714,17 +713,17 @@ public partial class touchHandler : MonoBehaviour
 			.SetDelay(0.5f);
 		// -1 is SleepTimeout.NeverSleep, which keeps the screen on while the game runs.
 		Screen.sleepTimeout = -1;
-		Sprite[] array = Resources.LoadAll<Sprite>("Icons2/");
-		foreach (Sprite val in array)
+		Sprite[] sprites = Resources.LoadAll<Sprite>("Icons2/");
+		foreach (Sprite sprite in sprites)
 		{
 			// Dictionary.Add throws on a repeated key, so sprite names must be unique across
 			// Icons2 and Ranks.
-			dictSprites.Add(val.name, val);
+			dictSprites.Add(sprite.name, sprite);
 		}
-		array = Resources.LoadAll<Sprite>("Ranks/");
-		foreach (Sprite val2 in array)
+		sprites = Resources.LoadAll<Sprite>("Ranks/");
+		foreach (Sprite sprite in sprites)
 		{
-			dictSprites.Add(val2.name, val2);
+			dictSprites.Add(sprite.name, sprite);
 		}
 		currentPage = 0;
 		ccurrentPage = 0;
@@ -742,8 +741,7 @@ public partial class touchHandler : MonoBehaviour
 
         WelcomeScreen.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0.5f);
 
-        int PlayerLevel = sScript.getPlayerLevel();
-        if (PlayerLevel < 7)
+        if (sScript.getPlayerLevel() < 7)
             AdBreakCloseable = true;
 
 
@@ -773,12 +771,12 @@ public partial class touchHandler : MonoBehaviour
 		c_CflipWeapons[id].Clear();
 		// Random.Range with ints excludes the upper bound, so this picks one of the 5
 		// c_PricesRange rows.
-		int num = Random.Range(0, 5);
-		c_CflipPlayers[id] = new CoinflipOffer(Random.Range(0, 1135), Random.Range(1, 87), Random.Range(1, 11));
+		int band = Random.Range(0, 5);
+		c_CflipPlayers[id] = new CoinflipOffer(Random.Range(0, 1135), Random.Range(1, AvatarCount + 1), Random.Range(1, 11));
 		for (int i = 0; i < c_CflipPlayers[id].PItems; i++)
 		{
-			int num2 = Random.Range(0, pricez.PricesDatabase.Count);
-			int num3 = Random.Range(0, 5);
+			int skinId = Random.Range(0, pricez.PricesDatabase.Count);
+			int slot = Random.Range(0, 5);
 			// The loop repeats until the skin passes JackpotCheckSkin and its price is strictly
 			// inside the chosen band, for example 0.2 < price < 50 for row 1. It never ends if no
 			// accepted skin has a price in that band.
@@ -786,22 +784,22 @@ public partial class touchHandler : MonoBehaviour
 			{
 				do
 				{
-					num2 = Random.Range(0, pricez.PricesDatabase.Count);
+					skinId = Random.Range(0, pricez.PricesDatabase.Count);
 				}
-				while (!jackpotScript.JackpotCheckSkin(num2));
+				while (!jackpotScript.JackpotCheckSkin(skinId));
 				// There is a 20% chance of the StatTrak quality (+5); if that has no price, it
 				// falls back to the plain wear.
 				if (Random.Range(0, 100) < 20)
 				{
-					num3 = Random.Range(0, 5) + 5;
+					slot = Random.Range(0, 5) + 5;
 				}
-				if (num3 >= 5 && pricez.PricesDatabase[num2].p_price[num3] <= 0.0)
+				if (slot >= 5 && pricez.PricesDatabase[skinId].p_price[slot] <= 0.0)
 				{
-					num3 -= 5;
+					slot -= 5;
 				}
 			}
-			while (pricez.PricesDatabase[num2].p_price[num3] <= (double)c_PricesRange[num, 0] || pricez.PricesDatabase[num2].p_price[num3] >= (double)c_PricesRange[num, 1]);
-			c_CflipWeapons[id].Add(new CoinflipWeapon(num2, num3));
+			while (pricez.PricesDatabase[skinId].p_price[slot] <= c_PricesRange[band, 0] || pricez.PricesDatabase[skinId].p_price[slot] >= c_PricesRange[band, 1]);
+			c_CflipWeapons[id].Add(new CoinflipWeapon(skinId, slot));
 		}
 	}
 
