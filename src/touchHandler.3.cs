@@ -6,9 +6,8 @@ using System.Collections.Generic;
 public partial class touchHandler : MonoBehaviour
 {
     private void refreshInventory() {
-        List<saveInfo> items = new List<saveInfo>();
+        List<saveInfo> items = sScript.gameSave;
         float inventoryValue = 0;
-        items = sScript.gameSave;
         for (int i = 0; i < items.Count; i++) {
             if (pricez.PricesDatabase[items[i].id].p_price[(items[i].stattrak ? 5 : 0) + 4 - items[i].worn] > 0) {
                 inventoryValue += (float) pricez.PricesDatabase[items[i].id].p_price[(items[i].stattrak ? 5 : 0) + 4 - items[i].worn];
@@ -123,14 +122,12 @@ public partial class touchHandler : MonoBehaviour
                     if (child2.name == "itemName") {
                         child2.GetComponent<TextMesh>().text = itemz.WeaponsDatabase[items[itemIndex].id].name.Substring(0, itemz.WeaponsDatabase[items[itemIndex].id].name.IndexOf("|") - 1);
                         if (items[itemIndex].stattrak) {
-                            string statTrakName = "StatTrak™ " + child2.GetComponent<TextMesh>().text;
-                            child2.GetComponent<TextMesh>().text = statTrakName;
+                            child2.GetComponent<TextMesh>().text = "StatTrak™ " + child2.GetComponent<TextMesh>().text;
                         }
                     } else if (child2.name == "itemNameShadow") {
                         child2.GetComponent<TextMesh>().text = itemz.WeaponsDatabase[items[itemIndex].id].name.Substring(0, itemz.WeaponsDatabase[items[itemIndex].id].name.IndexOf("|") - 1);
                         if (items[itemIndex].stattrak) {
-                            string statTrakName = "StatTrak™ " + child2.GetComponent<TextMesh>().text;
-                            child2.GetComponent<TextMesh>().text = statTrakName;
+                            child2.GetComponent<TextMesh>().text = "StatTrak™ " + child2.GetComponent<TextMesh>().text;
                             priceOffset = 5;
                         } else {
                             priceOffset = 0;
@@ -140,10 +137,8 @@ public partial class touchHandler : MonoBehaviour
                     } else if (child2.name == "itemSkinShadow") {
                         child2.GetComponent<TextMesh>().text = itemz.WeaponsDatabase[items[itemIndex].id].name.Substring((itemz.WeaponsDatabase[items[itemIndex].id].name.IndexOf("|") + 2), (itemz.WeaponsDatabase[items[itemIndex].id].name.Length - (itemz.WeaponsDatabase[items[itemIndex].id].name.IndexOf("|") + 2)));
                     } else if (child2.name == "itemPic") {
-                        SpriteRenderer component = child2.GetComponent<SpriteRenderer>();
                         Sprite sprite = dictSprites[itemz.WeaponsDatabase[items[itemIndex].id].sprite];
                         child2.GetComponent<SpriteRenderer>().sprite = sprite;
-                        component.sprite = sprite;
                     } else if (child2.name == "itemRarity") {
                         if (itemz.WeaponsDatabase[items[itemIndex].id].quality >= 0 && itemz.WeaponsDatabase[items[itemIndex].id].quality <= 6) {
                             child2.GetComponent<SpriteRenderer>().color = RarityColors[itemz.WeaponsDatabase[items[itemIndex].id].quality];

@@ -134,7 +134,7 @@ public partial class touchHandler : MonoBehaviour {
 	public int ShopSkinPage;
 	/* ~Shop */
 	public Tween changeColorTween;
-	// The inventory refresh under its old name, which Start calls.
+	// Start refreshes the inventory through this.
 	void it_Update ()
 	{
 		refreshInventory ();
@@ -589,8 +589,7 @@ public partial class touchHandler : MonoBehaviour {
 	}
     public void Sectest()
     {
-        BoxCollider2D box = secretbutton.GetComponent<BoxCollider2D>();
-        box.enabled = false;
+        secretbutton.GetComponent<BoxCollider2D>().enabled = false;
         secretbutton.GetComponent<SpriteRenderer>().enabled = false;
         super10.transform.localPosition = new Vector3(1.8f, 1.45f, 0f);
         super11.transform.localPosition = new Vector3(7f, 1.45f, 0f);
@@ -961,7 +960,7 @@ public partial class touchHandler : MonoBehaviour {
 	/* ~Stats overlay */
 
 	/* Avatars */
-	// Avatar ids run 1..86, as the coinflip bots draw them (Random.Range(1, 87)).
+	// Avatar ids run 1..86; the coinflip bots draw theirs from the same range.
 	const int AvatarCount = 86;
 
 	void RefreshAvatars()
@@ -995,7 +994,7 @@ public partial class touchHandler : MonoBehaviour {
 		t_CasesText[1].text = sScript.s_totalCase.ToString();
 		t_CasesText[2].text = sScript.s_totalSouvenir.ToString();
 		t_CasesText[3].text = sScript.s_totalSpecial.ToString();
-		for (int i = 0; i < 26; i++)
+		for (int i = 0; i < sScript.s_totalOpened.Length; i++)
 			t_CasesText[i + 4].text = sScript.s_totalOpened[i].ToString();
 	}
 
