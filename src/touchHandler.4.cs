@@ -214,8 +214,7 @@ public partial class touchHandler : MonoBehaviour
                         tileChild.GetComponent<TextMesh>().text = itemz.WeaponsDatabase[upgrList[i].id].name.Substring(0, itemz.WeaponsDatabase[upgrList[i].id].name.IndexOf("|") - 1);
                         if (upgrList[i].stattrak)
                         {
-                            string str = "StatTrak™ " + tileChild.GetComponent<TextMesh>().text;
-                            tileChild.GetComponent<TextMesh>().text = str;
+                            tileChild.GetComponent<TextMesh>().text = "StatTrak™ " + tileChild.GetComponent<TextMesh>().text;
                         }
                     }
                     else if (tileChild.name == "itemNameShadow")
@@ -223,8 +222,7 @@ public partial class touchHandler : MonoBehaviour
                         tileChild.GetComponent<TextMesh>().text = itemz.WeaponsDatabase[upgrList[i].id].name.Substring(0, itemz.WeaponsDatabase[upgrList[i].id].name.IndexOf("|") - 1);
                         if (upgrList[i].stattrak)
                         {
-                            string str = "StatTrak™ " + tileChild.GetComponent<TextMesh>().text;
-                            tileChild.GetComponent<TextMesh>().text = str;
+                            tileChild.GetComponent<TextMesh>().text = "StatTrak™ " + tileChild.GetComponent<TextMesh>().text;
                             offset = 5;
                         }
                         else
@@ -242,10 +240,8 @@ public partial class touchHandler : MonoBehaviour
                     }
                     else if (tileChild.name == "itemPic")
                     {
-                        var icon = tileChild.GetComponent<SpriteRenderer>();
                         var sprite = dictSprites[itemz.WeaponsDatabase[upgrList[i].id].sprite];
                         tileChild.GetComponent<SpriteRenderer>().sprite = sprite;
-                        icon.sprite = sprite;
                     }
                     else if (tileChild.name == "itemRarity")
                     {
@@ -327,8 +323,7 @@ public partial class touchHandler : MonoBehaviour
                 child.GetComponent<TextMesh>().text = itemz.WeaponsDatabase[skin.id].name.Substring(0, itemz.WeaponsDatabase[skin.id].name.IndexOf("|") - 1);
                 if (skin.stattrak)
                 {
-                    string str = "StatTrak™ " + child.GetComponent<TextMesh>().text;
-                    child.GetComponent<TextMesh>().text = str;
+                    child.GetComponent<TextMesh>().text = "StatTrak™ " + child.GetComponent<TextMesh>().text;
                     offset = 5;
                 }
                 else
@@ -350,10 +345,8 @@ public partial class touchHandler : MonoBehaviour
             }
             else if (child.name == "itemPic")
             {
-                var icon = child.GetComponent<SpriteRenderer>();
                 var sprite = dictSprites[itemz.WeaponsDatabase[skin.id].sprite];
                 child.GetComponent<SpriteRenderer>().sprite = sprite;
-                icon.sprite = sprite;
             }
             else if (child.name == "itemRarity")
             {

@@ -42,8 +42,7 @@ public partial class touchHandler : MonoBehaviour {
 				if (child.name == "itemName") {
 					child.GetComponent<TextMesh>().text = itemz.WeaponsDatabase[upgrWinSkin.id].name.Substring(0, itemz.WeaponsDatabase[upgrWinSkin.id].name.IndexOf("|") - 1);
 					if (upgrWinSkin.stattrak) {
-						string containsStattrak = "StatTrak™ " + child.GetComponent<TextMesh>().text;
-						child.GetComponent<TextMesh>().text = containsStattrak;
+						child.GetComponent<TextMesh>().text = "StatTrak™ " + child.GetComponent<TextMesh>().text;
 						stattrakToAdd = 5;
 					} else {
 						stattrakToAdd = 0;
@@ -57,10 +56,8 @@ public partial class touchHandler : MonoBehaviour {
 				}
 				//Apply Pic
 				else if (child.name == "itemPic") {
-					var spi = child.GetComponent<SpriteRenderer>();
-					Sprite spi2 = dictSprites[itemz.WeaponsDatabase[upgrWinSkin.id].sprite];
-					child.GetComponent<SpriteRenderer>().sprite = spi2;
-					spi.sprite = spi2;
+					Sprite sprite = dictSprites[itemz.WeaponsDatabase[upgrWinSkin.id].sprite];
+					child.GetComponent<SpriteRenderer>().sprite = sprite;
 				}
 				//Apply Rarity
 				else if (child.name == "itemRarity") {

@@ -20,7 +20,7 @@ public partial class touchHandler : MonoBehaviour
         }
 
         bool isST = false;
-        int colliderType = 0;
+        int priceOffset = 0;
 
         // Physics2D.Raycast takes 2D vectors, so the z values are dropped. The probe starts at
         // (0.023, 3) and points along (0.023, 3).
@@ -145,7 +145,7 @@ public partial class touchHandler : MonoBehaviour
         {
             winFooter.GetComponent<TextMesh>().text = itemz.WeaponsDatabase [itemzID].name;
             winFooterShadow.GetComponent<TextMesh>().text = itemz.WeaponsDatabase [itemzID].name;
-            colliderType = 0;
+            priceOffset = 0;
         }
         else
         {
@@ -153,7 +153,7 @@ public partial class touchHandler : MonoBehaviour
             winFooter.GetComponent<TextMesh>().text = sttext;
             winFooterShadow.GetComponent<TextMesh>().text = sttext;
             // A value of 5 moves the price lookup to the StatTrak half of p_price.
-            colliderType = 5;
+            priceOffset = 5;
         }
 
         if (worn == 0)
@@ -178,14 +178,14 @@ public partial class touchHandler : MonoBehaviour
             winWornShadow.GetComponent<TextMesh>().text = "Battle-Scarred";
         }
 
-        // The price index packs StatTrak and wear into one slot: colliderType adds 0 or 5, then 4
+        // The price index packs StatTrak and wear into one slot: priceOffset adds 0 or 5, then 4
         // - worn places Factory New last in each group of five. For example, a StatTrak
         // Field-Tested item reads 5 + 4 - 2 = 7, and a plain Battle-Scarred one reads 0 + 4 - 4 =
         // 0. The valid range is therefore 0 to 9.
-        if (pricez.PricesDatabase[itemzID].p_price[colliderType + 4 - worn] > 0)
+        if (pricez.PricesDatabase[itemzID].p_price[priceOffset + 4 - worn] > 0)
         {
-            winWorn.GetComponent<TextMesh>().text += " - $" + pricez.PricesDatabase[itemzID].p_price[colliderType + 4 - worn].ToString("F");
-            winWornShadow.GetComponent<TextMesh>().text += " - $" + pricez.PricesDatabase[itemzID].p_price[colliderType + 4 - worn].ToString("F");
+            winWorn.GetComponent<TextMesh>().text += " - $" + pricez.PricesDatabase[itemzID].p_price[priceOffset + 4 - worn].ToString("F");
+            winWornShadow.GetComponent<TextMesh>().text += " - $" + pricez.PricesDatabase[itemzID].p_price[priceOffset + 4 - worn].ToString("F");
         } else
         {
             winWorn.GetComponent<TextMesh>().text += " - n/a";

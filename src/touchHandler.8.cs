@@ -35,8 +35,8 @@ public partial class touchHandler : MonoBehaviour
         UpgraderMultiplier();
         // Tweens a throwaway int over 1 s, looping forever. It works as a one-second timer, and
         // each completed step moves the arrow glow by one.
-        int i2 = 0;
-        u_ArrowGlowTween = DOTween.To(() => i2, x => i2 = x, i2 + 1, 1f).SetLoops(-1).OnStepComplete(() =>
+        int v = 0;
+        u_ArrowGlowTween = DOTween.To(() => v, x => v = x, v + 1, 1f).SetLoops(-1).OnStepComplete(() =>
         {
             UpgraderGlow(0);
         });
@@ -94,12 +94,12 @@ public partial class touchHandler : MonoBehaviour
         {
             // Price slot is (stattrak ? 5 : 0) + 4 - worn. For example, StatTrak with worn 1 gives
             // 5 + 4 - 1 = 8, and plain with worn 0 gives 4.
-            double pw = pricez.PricesDatabase[u_selectedItem.id].p_price[(u_selectedItem.stattrak ? 5 : 0) + 4 - u_selectedItem.worn];
-            double zw = pricez.PricesDatabase[upgrWinSkin.id].p_price[(upgrWinSkin.stattrak ? 5 : 0) + 4 - upgrWinSkin.worn];
+            double itemPrice = pricez.PricesDatabase[u_selectedItem.id].p_price[(u_selectedItem.stattrak ? 5 : 0) + 4 - u_selectedItem.worn];
+            double targetPrice = pricez.PricesDatabase[upgrWinSkin.id].p_price[(upgrWinSkin.stattrak ? 5 : 0) + 4 - upgrWinSkin.worn];
             // The chance is the item's value over the target's, less 5%. For example, 10 / 40 *
             // 0.95 * 100 = 23.75, shown as "24%".
-            double total = (pw/zw)*0.95*100;
-            UpgrPercentText.text = total.ToString("N0") + "%";
+            double chance = (itemPrice/targetPrice)*0.95*100;
+            UpgrPercentText.text = chance.ToString("N0") + "%";
         }
 
 	}
@@ -183,33 +183,33 @@ public partial class touchHandler : MonoBehaviour
 		for (int i = 0; i < jackpotScript.JackpotList.Count; i++)
 		{
 			sScript.s_totalSkins++;
-			int z = itemz.WeaponsDatabase[jackpotScript.JackpotList[i].id].quality;
+			int quality = itemz.WeaponsDatabase[jackpotScript.JackpotList[i].id].quality;
 			// Qualities outside 0..6 are counted only in s_totalSkins.
-			if(z == 0)
+			if(quality == 0)
 			{
 				sScript.s_totalWhite++;
 			}
-			else if(z == 1)
+			else if(quality == 1)
 			{
 				sScript.s_totalLightb++;
 			}
-			else if(z == 2)
+			else if(quality == 2)
 			{
 				sScript.s_totalBlue++;
 			}
-			else if(z == 3)
+			else if(quality == 3)
 			{
 				sScript.s_totalViolet++;
 			}
-			else if(z == 4)
+			else if(quality == 4)
 			{
 				sScript.s_totalPink++;
 			}
-			else if(z == 5)
+			else if(quality == 5)
 			{
 				sScript.s_totalRed++;
 			}
-			else if(z == 6)
+			else if(quality == 6)
 			{
 				sScript.s_totalRare++;
 			}
@@ -294,32 +294,32 @@ public partial class touchHandler : MonoBehaviour
 			
 			
 			sScript.s_totalSkins++;
-			int z = itemz.WeaponsDatabase[cScr.c_CurrentOpponentWeps[i].id2].quality;
-			if(z == 0)
+			int quality = itemz.WeaponsDatabase[cScr.c_CurrentOpponentWeps[i].id2].quality;
+			if(quality == 0)
 			{
 				sScript.s_totalWhite++;
 			}
-			else if(z == 1)
+			else if(quality == 1)
 			{
 				sScript.s_totalLightb++;
 			}
-			else if(z == 2)
+			else if(quality == 2)
 			{
 				sScript.s_totalBlue++;
 			}
-			else if(z == 3)
+			else if(quality == 3)
 			{
 				sScript.s_totalViolet++;
 			}
-			else if(z == 4)
+			else if(quality == 4)
 			{
 				sScript.s_totalPink++;
 			}
-			else if(z == 5)
+			else if(quality == 5)
 			{
 				sScript.s_totalRed++;
 			}
-			else if(z == 6)
+			else if(quality == 6)
 			{
 				sScript.s_totalRare++;
 			}
@@ -383,8 +383,7 @@ public partial class touchHandler : MonoBehaviour
 		currentCase = id;
 		
 		// A crate's drops are shown cheapest quality first.
-		IOrderedEnumerable<Weapon> relateditems = from weapons in itemz.WeaponsDatabase where (weapons.crate == id) orderby weapons.quality ascending select weapons;
-		list = relateditems.ToList();
+		list = (from weapons in itemz.WeaponsDatabase where (weapons.crate == id) orderby weapons.quality ascending select weapons).ToList();
 		
 		int i = 0;
 		// Child slots are filled in order. The slot right after the last drop gets the knife icon.
