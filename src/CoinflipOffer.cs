@@ -6,10 +6,10 @@ public class CoinflipOffer
 {
 	public int PName, PAvatar, PItems;
 
-	public CoinflipOffer(int a, int b, int items)
+	public CoinflipOffer(int name, int avatar, int items)
 	{
-		PName = a;
-		PAvatar = b;
+		PName = name;
+		PAvatar = avatar;
 		PItems = items;
 	}
 }

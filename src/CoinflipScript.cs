@@ -167,7 +167,7 @@ public class CoinflipScript : MonoBehaviour
 	CoinflipWeapon c_DrawSkin()
 	{
 		JackpotScript j = touchScript.Jackpot.GetComponent<JackpotScript>();
-		int id, q;
+		int id, slot;
 		do
 		{
 			do
@@ -175,14 +175,14 @@ public class CoinflipScript : MonoBehaviour
 				id = Random.Range(0, pricez.PricesDatabase.Count);
 			}
 			while (!j.JackpotCheckSkin(id));
-			q = Random.Range(0, 100) < 20 ? Random.Range(0, 5) + 5 : Random.Range(0, 5);
-			if (q >= 5 && pricez.PricesDatabase[id].p_price[q] <= 0.0)
+			slot = Random.Range(0, 100) < 20 ? Random.Range(0, 5) + 5 : Random.Range(0, 5);
+			if (slot >= 5 && pricez.PricesDatabase[id].p_price[slot] <= 0.0)
 			{
-				q -= 5;
+				slot -= 5;
 			}
 		}
-		while (pricez.PricesDatabase[id].p_price[q] <= 0.0);
-		return new CoinflipWeapon(id, q);
+		while (pricez.PricesDatabase[id].p_price[slot] <= 0.0);
+		return new CoinflipWeapon(id, slot);
 	}
 
 	// The opponent of a created offer: up to 1-10 skins, each the closest of 200 draws to an equal

@@ -7,9 +7,9 @@ public class CoinflipWeapon
 {
 	public int id2, quality2;
 
-	public CoinflipWeapon(int id, int quality)
+	public CoinflipWeapon(int id, int slot)
 	{
 		id2 = id;
-		quality2 = quality >= 5 ? 14 - quality : 4 - quality;
+		quality2 = slot >= 5 ? 14 - slot : 4 - slot;
 	}
 }

@@ -152,12 +152,12 @@ public class JackpotScript : MonoBehaviour
 			SetTile(t, Draw());
 			l.Add(t);
 		}
-		int w = l.Count - 10;
-		SetTile(l[w], win);
+		int winTile = l.Count - 10;
+		SetTile(l[winTile], win);
 		jackpotSpinGameObjectz = l.ToArray();
 		JackpotDropStrip.transform.localPosition = new Vector3(-2.49f, 0, 0);
 		th.jackpotSpinning = true;
-		JackpotDropStrip.transform.DOLocalMoveX(-w * 1.742469213f + Random.Range(-0.7f, 0.7f), 9, false).SetEase(Ease.OutCubic).OnComplete(() =>
+		JackpotDropStrip.transform.DOLocalMoveX(-winTile * 1.742469213f + Random.Range(-0.7f, 0.7f), 9, false).SetEase(Ease.OutCubic).OnComplete(() =>
 		{
 			bool won = win.uniqueid != -1;
 			double total = JackpotList.Sum(o => o.price), mine = JackpotList.Where(o => o.uniqueid != -1).Sum(o => o.price);

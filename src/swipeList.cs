@@ -19,9 +19,9 @@ public class swipeList : MonoBehaviour
 	Vector3 touchStart, touchCamera;
 
 	/// <summary>
-	/// Shows list type from entry a on (-1: the top) and, for b >= 0, opens entry b's skins.
+	/// Shows list type from entry `first` on (-1: the top) and, for `open` >= 0, opens entry `open`'s skins.
 	/// </summary>
-	public void ChangeList(int type, int a, int b)
+	public void ChangeList(int type, int first, int open)
 	{
 		CollectionType = type;
 		var db = touchScript.itemdata.GetComponent<itemsDatabase2>().WeaponsDatabase;
@@ -31,7 +31,7 @@ public class swipeList : MonoBehaviour
 			.OrderBy(g => g.Key).Select(g => g.OrderByDescending(w => w.quality).ToList()).ToList();
 		// A list starts at a page's first entry, so a swipe up on the last page stays on it.
 		int n = CollectionTiles.transform.childCount;
-		top = Mathf.Clamp(a, 0, Mathf.Max(0, lists.Count - 1) / n * n);
+		top = Mathf.Clamp(first, 0, Mathf.Max(0, lists.Count - 1) / n * n);
 		int i = top;
 		foreach (Transform tile in CollectionTiles.transform)
 		{
@@ -43,16 +43,16 @@ public class swipeList : MonoBehaviour
 			tile.gameObject.SetActive(i < lists.Count);
 			i++;
 		}
-		if (b < 0)
+		if (open < 0)
 			return;
 		bool[] owned = touchScript.saveScript.GetComponent<saveData>().p_collectionItemsz;
 		string[] wear = { "BS", "WW", "FT", "MW", "FN", "ST BS", "ST WW", "ST FT", "ST MW", "ST FN" };
 		i = 0;
 		foreach (Transform tile in CollectionCheckTiles.transform)
 		{
-			if (i < lists[b].Count)
+			if (i < lists[open].Count)
 			{
-				int id = lists[b][i].id;
+				int id = lists[open][i].id;
 				string have = string.Join(" ", Enumerable.Range(0, 10).Where(s => owned[id * 15 + s]).Select(s => wear[s]));
 				touchScript.setItemIcon(tile.gameObject, id);
 				foreach (Transform child in tile)
@@ -63,7 +63,7 @@ public class swipeList : MonoBehaviour
 						child.gameObject.SetActive(have.Length > 0);
 				}
 			}
-			tile.gameObject.SetActive(i < lists[b].Count);
+			tile.gameObject.SetActive(i < lists[open].Count);
 			i++;
 		}
 		CollectionCheck.SetActive(true);
